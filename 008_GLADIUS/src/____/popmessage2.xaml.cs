@@ -1,0 +1,176 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+using System.Windows.Controls.Primitives;
+
+
+namespace GLADIUS.共用視窗
+{
+    public partial class PopMessage2 : Window
+    {
+        /// <summary>
+        /// Two-button confirmation dialog. OK answers false, Cancel answers true, and the close
+        /// button assigns no DialogResult.
+        /// </summary>
+        public PopMessage2()
+        {
+            InitializeComponent();
+        }
+
+        Matrix m = new Matrix();
+
+        #region[按鈕]
+
+        #region[關閉]
+        private void MainClose_MouseEnter(object sender, MouseEventArgs e)
+        {
+            // OverrideCursor applies to the whole application, so every path that leaves or closes
+            // must reset it to null.
+            Mouse.OverrideCursor = Cursors.Hand;
+            MainPage.LabelSet.BackGround(MainClose, new Uri("pack://application:,,,/GLADIUS;component/Resources/close_o.png", UriKind.Absolute));
+        }
+
+        private void MainClose_MouseLeave(object sender, MouseEventArgs e)
+        {
+            Mouse.OverrideCursor = null;
+            MainPage.LabelSet.BackGround(MainClose, new Uri("pack://application:,,,/GLADIUS;component/Resources/close_n.png", UriKind.Absolute));
+        }
+
+        private void MainClose_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            // Marks the press handled so MouseDown does not bubble past this label to the Grid and
+            // Window.
+            e.Handled = true;
+        }
+
+        private void MainClose_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            // Reset before closing, or the hand cursor would outlive the window.
+            Mouse.OverrideCursor = null;
+            MainPage.LabelSet.BackGround(MainClose, new Uri("pack://application:,,,/GLADIUS;component/Resources/close_o.png", UriKind.Absolute));
+            // Closes without assigning DialogResult, unlike OK and Cancel.
+            this.Close();
+
+        }
+        private void MainClose_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            MainPage.LabelSet.BackGround(MainClose, new Uri("pack://application:,,,/GLADIUS;component/Resources/close_d.png", UriKind.Absolute));
+        }
+
+        #endregion
+
+        #region[確定按鈕]
+        /// <summary>
+        /// Color9, Color10 and Color11 pair with the _n, _o and _d button images for normal, hover
+        /// and pressed.
+        /// </summary>
+        SolidColorBrush Color1 = new SolidColorBrush(Color.FromRgb(141, 141, 141));
+        SolidColorBrush Color2 = new SolidColorBrush(Color.FromRgb(198, 198, 198));
+        SolidColorBrush Color3 = new SolidColorBrush(Color.FromRgb(255, 255, 255));
+        SolidColorBrush Color4 = new SolidColorBrush(Color.FromRgb(102, 18, 13));
+        SolidColorBrush Color5 = new SolidColorBrush(Color.FromRgb(212, 48, 39));
+        SolidColorBrush Color6 = new SolidColorBrush(Color.FromRgb(212, 48, 39));
+        SolidColorBrush Color7 = new SolidColorBrush(Color.FromRgb(210, 210, 210));
+        SolidColorBrush Color8 = new SolidColorBrush(Color.FromRgb(57, 57, 57));
+
+        SolidColorBrush Color9 = new SolidColorBrush(Color.FromRgb(184, 48, 39));
+        SolidColorBrush Color10 = new SolidColorBrush(Color.FromRgb(223, 51, 39));
+        SolidColorBrush Color11 = new SolidColorBrush(Color.FromRgb(142, 19, 11));
+        SolidColorBrush Color12 = new SolidColorBrush(Color.FromRgb(64, 11, 7));
+        private void OK_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+            e.Handled = true;
+        }
+        private void OK_MouseEnter(object sender, MouseEventArgs e)
+        {
+            Mouse.OverrideCursor = Cursors.Hand;
+            MainPage.LabelSet.BackGround(OK, new Uri("pack://application:,,,/GLADIUS;component/Resources/Mbtm_o.png", UriKind.Absolute),Color10);
+        }
+
+        private void OK_MouseLeave(object sender, MouseEventArgs e)
+        {
+            Mouse.OverrideCursor = null;
+            MainPage.LabelSet.BackGround(OK, new Uri("pack://application:,,,/GLADIUS;component/Resources/Mbtm_n.png", UriKind.Absolute),Color9);
+        }
+
+        private void OK_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            MainPage.LabelSet.BackGround(OK, new Uri("pack://application:,,,/GLADIUS;component/Resources/Mbtm_d.png", UriKind.Absolute),Color11);
+        }
+
+        private void OK_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+
+            Mouse.OverrideCursor = null;
+            // The pressed look stays because setting DialogResult closes the window right after.
+            MainPage.LabelSet.BackGround(OK, new Uri("pack://application:,,,/GLADIUS;component/Resources/Mbtm_d.png", UriKind.Absolute),Color11);
+
+            // OK answers false here. Assigning DialogResult closes the window and throws
+            // InvalidOperationException unless the window was opened with ShowDialog.
+            this.DialogResult = false;
+        }
+        #endregion
+        #endregion
+        /// <summary>
+        /// Captions are assigned from MainPage.Language before SetText walks Main.Children, which
+        /// holds these same controls.
+        /// </summary>
+        private void Window_Loaded(object sender, RoutedEventArgs e)
+        {
+            this.TitleName.Content = MainPage.Language.MessagetitText;
+            this.Cancel.Content = MainPage.Language.Text010;
+            this.OK.Content = MainPage.Language.Text099;
+            this.MessageL.Text = MainPage.Language.MessageText;
+
+
+            Lan.Language.LanguageSelect(1033, false);
+            Lan.Language.PathText();
+
+            Lan.Language.LanguageSelect(0, true);
+
+            Lan.Language.SetText(Main.Children);
+
+            Lan.Language.PathText();
+        }
+        
+
+        /// <summary>
+        /// Unlike OK_MouseDown, this leaves the press unhandled, so MouseDown bubbles on to the
+        /// Grid and Window.
+        /// </summary>
+        private void Cancel_MouseDown(object sender, MouseButtonEventArgs e)
+        {
+
+            MainPage.LabelSet.BackGround(Cancel, new Uri("pack://application:,,,/GLADIUS;component/Resources/Mbtm_n.png", UriKind.Absolute), Color9);
+        }
+
+        private void Cancel_MouseEnter(object sender, MouseEventArgs e)
+        {
+            Mouse.OverrideCursor = Cursors.Hand;
+            MainPage.LabelSet.BackGround(Cancel, new Uri("pack://application:,,,/GLADIUS;component/Resources/Mbtm_o.png", UriKind.Absolute), Color10);
+        }
+
+        private void Cancel_MouseLeave(object sender, MouseEventArgs e)
+        {
+            Mouse.OverrideCursor = null;
+            MainPage.LabelSet.BackGround(Cancel, new Uri("pack://application:,,,/GLADIUS;component/Resources/Mbtm_n.png", UriKind.Absolute), Color9);
+        }
+
+        private void Cancel_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            MainPage.LabelSet.BackGround(Cancel, new Uri("pack://application:,,,/GLADIUS;component/Resources/Mbtm_d.png", UriKind.Absolute), Color11);
+        }
+
+        private void Cancel_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+
+            Mouse.OverrideCursor = null;
+            MainPage.LabelSet.BackGround(Cancel, new Uri("pack://application:,,,/GLADIUS;component/Resources/Mbtm_d.png", UriKind.Absolute), Color11);
+
+            // Cancel is the only button in this dialog that answers true.
+            this.DialogResult = true;
+        }
+    }
+}
