@@ -31,6 +31,7 @@ namespace SpathaAgent
             if (existingInstance != IntPtr.Zero )
             {
                 Close();
+                return;
             }
 
             InitializeComponent();

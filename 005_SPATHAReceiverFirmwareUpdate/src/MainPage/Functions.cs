@@ -6,7 +6,7 @@ using System.Text;
 
 namespace MainPage
 {
-    internal class Functions
+    internal partial class Functions
     {
         #region "Variable"
         static long WatchTemp = 0;
@@ -308,8 +308,9 @@ namespace MainPage
         /// <summary>
         /// Sends a feature report and polls for a reply of ReturnLength bytes. Checkbyte must be
         /// less than ReturnLength, or the index throws when a short failure buffer comes back.
+        /// Delay is the wait in ms before each read (P302 passes it; 150 when left out).
         /// </summary>
-        internal static byte[] HIDSetFeature(byte[] SFBuffer, object DevicePath, object HIDDevicePath, int ReturnLength, byte ReturnID, int Checkbyte)
+        internal static byte[] HIDSetFeature(byte[] SFBuffer, object DevicePath, object HIDDevicePath, int ReturnLength, byte ReturnID, int Checkbyte, long Delay = 0x96)
         {
             int CountForRetry = 0x0;
             byte[] FFBuffer = new byte[ReturnLength];
@@ -321,9 +322,9 @@ namespace MainPage
                     HIDFunction.GetDevice(DevicePath, 0x0);
                     result = NativeMethods.HidD_SetFeature(HIDFunction.OpenHIDHandle, SFBuffer, (uint)HIDFunction.OpenCapabilities.FeatureReportByteLength);
                     CloseHandle(HIDFunction.OpenHIDHandle);
-                    // The 150 ms wait gives the device time to prepare the reply before it is
-                    // read.
-                    DelayTime(0x96);
+                    // The wait (150 ms unless the caller gives another) lets the device prepare the
+                    // reply before it is read.
+                    DelayTime(Delay);
                     FFBuffer = GetFeature(ReturnID, HIDDevicePath, ReturnLength);
                 } while ((CountForRetry != 0x5) && (FFBuffer[Checkbyte] != 0xb0));
                 return FFBuffer;
@@ -794,10 +795,10 @@ namespace MainPage
             string[] ReData = new string[4];
             for (int i = 0; (HighAdd - LowAdd + 1) > i; i++)
             {
-                // Each address is passed as a single value (the low byte plus the high byte added
-                // together) with a high part of 0, and mode 2 reads it as is. The hex text is then
-                // parsed again by WRByte.
-                ReData = ReadWriteByte(Calculate32BITToString(((i + LowAdd) % 0x100) + ((i + LowAdd) / 0x100), 0x0), "00", DevicePath, 0x0, 0x2);
+                // Each address is split into its low and high byte and rebuilt as a hex string
+                // (0x1A3 becomes "1a3"), and mode 2 reads it as is. The hex text is then parsed
+                // again by WRByte.
+                ReData = ReadWriteByte(Calculate32BITToString((i + LowAdd) % 0x100, (i + LowAdd) / 0x100), "00", DevicePath, 0x0, 0x2);
                 strTemp += ReData[0x0];
             }
             return strTemp;

@@ -75,6 +75,20 @@ namespace MainPage
                 MessageBox.Show("Error", "Test");
             }
         }
+        internal static void BackGround(Button Control, System.Uri Source)
+        {
+            ImageBrush ControllerButton = new ImageBrush();
+            try
+            {
+                ControllerButton.ImageSource = new BitmapImage(Source);
+                Control.Background = ControllerButton;
+                ControllerButton = null;
+            }
+            catch (ArgumentNullException)
+            {
+                MessageBox.Show("Error", "Test");
+            }
+        }
         internal static void BackGround(Window Control, System.Uri Source)
         {
             ImageBrush ControllerLabel = new ImageBrush();

@@ -46,7 +46,7 @@ namespace MainPage
         /// Number given to the next step, starting at 1. A value of 1 also means no step has been
         /// timed yet, so the next step starts the stopwatch and gets no Delay.
         /// </summary>
-        private static int MacroCount = 1;
+        internal static int MacroCount = 1;
         internal static string FixMacroTime = "0";
         internal static bool WithDelay = true;
         internal static List<Macrox> MacroList = new List<Macrox>();
@@ -3063,7 +3063,29 @@ namespace MainPage
                     return 0xEB;
                 }
             }
-            else if (Key == Language.B6E[0])//F17
+            else if (Key == Language.B6C[0])//F17
+            {
+                if (Status == Language.S75)
+                {
+                    return 0x6C;
+                }
+                else if (Status == Language.S76)
+                {
+                    return 0xEC;
+                }
+            }
+            else if (Key == Language.B6D[0])//F18
+            {
+                if (Status == Language.S75)
+                {
+                    return 0x6D;
+                }
+                else if (Status == Language.S76)
+                {
+                    return 0xED;
+                }
+            }
+            else if (Key == Language.B6E[0])//F19
             {
                 if (Status == Language.S75)
                 {
@@ -3074,7 +3096,7 @@ namespace MainPage
                     return 0xEE;
                 }
             }
-            else if (Key == Language.B6F[0])//F18
+            else if (Key == Language.B6F[0])//F20
             {
                 if (Status == Language.S75)
                 {
@@ -3228,7 +3250,7 @@ namespace MainPage
                     return 0xFC;
                 }
             }
-            else if (Key == Language.B7D[0])//Win
+            else if (Key == Language.B73[0])//F24, the name GetKeyData gives 0x7D
             {
                 if (Status == Language.S75)
                 {

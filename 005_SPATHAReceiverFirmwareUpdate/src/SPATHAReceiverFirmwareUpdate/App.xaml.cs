@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Linq;
 using System.Windows;
 
@@ -23,7 +24,18 @@ namespace SPATHAReceiverFirmwareUpdate
                     App.Args[i] = e.Args[i];
                 }
             }
-            Application.Current.StartupUri = new Uri("MainWindow.xaml", UriKind.RelativeOrAbsolute);
+            // MainWindow needs the two device paths and reports through DialogResult, so it is
+            // shown here as a dialog (not through StartupUri) and its result becomes the exit code.
+            ShutdownMode = ShutdownMode.OnExplicitShutdown;
+            ArrayList[] Device = MainPage.HIDFunction.ListForHidDevice();
+            if (Device[0].Count == 0 || Device[6].Count == 0)
+            {
+                Shutdown(2);
+                return;
+            }
+            // Blocks are written to the col03 path; status is read from the mi_00 path.
+            bool? result = new MainWindow((string)Device[6][0], (string)Device[0][0]).ShowDialog();
+            Shutdown(result == true ? 0 : 1);
         }
     }
 }

@@ -246,6 +246,7 @@ namespace SPATHAReceiverFirmwareUpdate
         {
             SetWinFormControl();
             MainPage.Language.LanguageSelect();
+            Lan.Language.LanguageSelect(MainPage.Language.Lan, false);
             close.Content = MainPage.Language.Text_11;
             ok.Content = MainPage.Language.Text09;
             this.Finish.Content = MainPage.Language.Text08;
@@ -277,7 +278,7 @@ namespace SPATHAReceiverFirmwareUpdate
                 // The firmware already matches, so the dialog closes at once with a true result.
                 DialogResult = true;
             }
-            else if (FWVersion[1] == 0xB0)
+            else if (FWVersion[1] == 0xB2)
             {
                 CheckFW.Visibility = Visibility.Hidden;
                 ResultText_Copy.Visibility = Visibility.Hidden;

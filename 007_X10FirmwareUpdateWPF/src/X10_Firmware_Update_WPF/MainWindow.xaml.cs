@@ -176,9 +176,9 @@ namespace X10_Firmware_Update_WPF
                 // This is sent before the version is read, so FWVersion reflects the device after
                 // this command.
                 byte[] setDFU = new byte[4] { 0, 196, 8, 0 };
-                MainPage.Functions.SetFeature(setDFU, (IntPtr)Device[0][0]);
+                MainPage.Functions.SetFeature(setDFU, Device[0][0]);
 
-                FWVersion = MainPage.Functions.GetFeature(0, (IntPtr)Device[0][0], 9);
+                FWVersion = MainPage.Functions.GetFeature(0, Device[0][0], 9);
 
                 // FWFILE is 0x8000 bytes, so the bundled Firmware resource must not be longer than
                 // that, or this copy throws. Bytes past the end of the resource stay zero.
@@ -192,31 +192,31 @@ namespace X10_Firmware_Update_WPF
                 {
                     //ststus
                     byte[] clear1 = new byte[5] { 0x00, 0xDE, 0x86, 0x00, 0x03 };
-                    MainPage.Functions.SetFeature(clear1, (IntPtr)Device[0][0]);
+                    MainPage.Functions.SetFeature(clear1, Device[0][0]);
                     MainPage.Functions.DelayTime(100);
 
                     //error bit
                     byte[] clearerrorbit = new byte[5] { 0x00, 0xDE, 0x87, 0x00, 0x00 };
-                    MainPage.Functions.SetFeature(clearerrorbit, (IntPtr)Device[0][0]);
+                    MainPage.Functions.SetFeature(clearerrorbit, Device[0][0]);
                     MainPage.Functions.DelayTime(100);
 
                     //packet size
                     byte[] packetsize = new byte[5] { 0x00, 0xDE, 0x88, 0x00, 0x50 };
-                    MainPage.Functions.SetFeature(packetsize, (IntPtr)Device[0][0]);
+                    MainPage.Functions.SetFeature(packetsize, Device[0][0]);
                     MainPage.Functions.DelayTime(100);
 
                     //Vcc Trim value
                     byte[] VccValue = new byte[5] { 0x00, 0xDE, 0x16, 0x00, 0x2a };
-                    MainPage.Functions.SetFeature(VccValue, (IntPtr)Device[0][0]);
+                    MainPage.Functions.SetFeature(VccValue, Device[0][0]);
                     MainPage.Functions.DelayTime(100);
 
                     //Fosc Trim value
                     byte[] FoscValue = new byte[5] { 0x00, 0xDE, 0x17, 0x00, 0x2a };
-                    MainPage.Functions.SetFeature(FoscValue, (IntPtr)Device[0][0]);
+                    MainPage.Functions.SetFeature(FoscValue, Device[0][0]);
                     MainPage.Functions.DelayTime(100);
 
                     byte[] updateMode = new byte[5] { 0x00, 0xDE, 0x18, 0x00, 0xb0 };
-                    MainPage.Functions.SetFeature(updateMode, (IntPtr)Device[0][0]);
+                    MainPage.Functions.SetFeature(updateMode, Device[0][0]);
 
                     // In silent mode (-f) the program exits once the device has been switched,
                     // without writing any blocks. It never shows the window in this case.
@@ -343,7 +343,7 @@ namespace X10_Firmware_Update_WPF
 
                     // Blocks are written to the handle in Device[6], while status is read back
                     // from Device[0] after each block.
-                    if (MainPage.Functions.SetFeature(OutputReport, (IntPtr)Device[6][0]) == false)
+                    if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
                         UpdateFirmwareTimer.IsEnabled = false;
                         ResultText.Text = MainPage.Language.Text01;
@@ -356,7 +356,7 @@ namespace X10_Firmware_Update_WPF
                         // take the block before its status byte is checked.
                         MainPage.Functions.DelayTime(FWupdatedelay);
 
-                        byte[] temp = MainPage.Functions.GetFeature(0, (IntPtr)Device[0][0], 9);
+                        byte[] temp = MainPage.Functions.GetFeature(0, Device[0][0], 9);
                         // Status byte 1 must read 0xB0 after every block. Any other value stops
                         // the timer and shows the failure text.
                         if (Convert.ToInt16(temp[1]) != 0xB0)
@@ -394,7 +394,7 @@ namespace X10_Firmware_Update_WPF
                     }
                     OutputReport[3] = Convert.ToByte(checkSum);
 
-                    if (MainPage.Functions.SetFeature(OutputReport, (IntPtr)Device[6][0]) == false)
+                    if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
                         UpdateFirmwareTimer.IsEnabled = false;
                         ResultText.Text = MainPage.Language.Text05; ;
@@ -404,7 +404,7 @@ namespace X10_Firmware_Update_WPF
                     else
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
-                        byte[] temp = MainPage.Functions.GetFeature(0, (IntPtr)Device[0][0], 9);
+                        byte[] temp = MainPage.Functions.GetFeature(0, Device[0][0], 9);
                         if (Convert.ToInt16(temp[1]) != 0xB0)
                         {
                             UpdateFirmwareTimer.IsEnabled = false;
@@ -440,7 +440,7 @@ namespace X10_Firmware_Update_WPF
                     }
                     OutputReport[3] = Convert.ToByte(checkSum);
 
-                    if (MainPage.Functions.SetFeature(OutputReport, (IntPtr)Device[6][0]) == false)
+                    if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
                         UpdateFirmwareTimer.IsEnabled = false;
                         ResultText.Text = MainPage.Language.Text05; ;
@@ -449,7 +449,7 @@ namespace X10_Firmware_Update_WPF
                     else
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
-                        byte[] temp = MainPage.Functions.GetFeature(0, (IntPtr)Device[0][0], 9);
+                        byte[] temp = MainPage.Functions.GetFeature(0, Device[0][0], 9);
                         if (Convert.ToInt16(temp[1]) != 0xB0)
                         {
                             UpdateFirmwareTimer.IsEnabled = false;
@@ -485,7 +485,7 @@ namespace X10_Firmware_Update_WPF
                     }
                     OutputReport[3] = Convert.ToByte(checkSum);
 
-                    if (MainPage.Functions.SetFeature(OutputReport, (IntPtr)Device[6][0]) == false)
+                    if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
                         UpdateFirmwareTimer.IsEnabled = false;
                         ResultText.Text = MainPage.Language.Text05; ;
@@ -494,7 +494,7 @@ namespace X10_Firmware_Update_WPF
                     else
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
-                        byte[] temp = MainPage.Functions.GetFeature(0, (IntPtr)Device[0][0], 9);
+                        byte[] temp = MainPage.Functions.GetFeature(0, Device[0][0], 9);
                         if (Convert.ToInt16(temp[1]) != 0xB0)
                         {
                             UpdateFirmwareTimer.IsEnabled = false;
@@ -530,7 +530,7 @@ namespace X10_Firmware_Update_WPF
                     }
                     OutputReport[3] = Convert.ToByte(checkSum);
 
-                    if (MainPage.Functions.SetFeature(OutputReport, (IntPtr)Device[6][0]) == false)
+                    if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
                         UpdateFirmwareTimer.IsEnabled = false;
                         ResultText.Text = MainPage.Language.Text05; ;
@@ -540,7 +540,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
 
-                        byte[] temp = MainPage.Functions.GetFeature(0, (IntPtr)Device[0][0], 9);
+                        byte[] temp = MainPage.Functions.GetFeature(0, Device[0][0], 9);
                         if (Convert.ToInt16(temp[1]) != 0xB0)
                         {
                             UpdateFirmwareTimer.IsEnabled = false;
@@ -576,7 +576,7 @@ namespace X10_Firmware_Update_WPF
                     }
                     OutputReport[3] = Convert.ToByte(checkSum);
 
-                    if (MainPage.Functions.SetFeature(OutputReport, (IntPtr)Device[6][0]) == false)
+                    if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
                         UpdateFirmwareTimer.IsEnabled = false;
                         ResultText.Text = MainPage.Language.Text05; ;
@@ -585,7 +585,7 @@ namespace X10_Firmware_Update_WPF
                     else
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
-                        byte[] temp = MainPage.Functions.GetFeature(0, (IntPtr)Device[0][0], 9);
+                        byte[] temp = MainPage.Functions.GetFeature(0, Device[0][0], 9);
                         if (Convert.ToInt16(temp[1]) != 0xB0)
                         {
                             UpdateFirmwareTimer.IsEnabled = false;
@@ -621,7 +621,7 @@ namespace X10_Firmware_Update_WPF
                     }
                     OutputReport[3] = Convert.ToByte(checkSum);
 
-                    if (MainPage.Functions.SetFeature(OutputReport, (IntPtr)Device[6][0]) == false)
+                    if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
                         UpdateFirmwareTimer.IsEnabled = false;
                         ResultText.Text = MainPage.Language.Text05; ;
@@ -631,7 +631,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
 
-                        byte[] temp = MainPage.Functions.GetFeature(0, (IntPtr)Device[0][0], 9);
+                        byte[] temp = MainPage.Functions.GetFeature(0, Device[0][0], 9);
                         if (Convert.ToInt16(temp[1]) != 0xB0)
                         {
                             UpdateFirmwareTimer.IsEnabled = false;
@@ -666,7 +666,7 @@ namespace X10_Firmware_Update_WPF
                     }
                     OutputReport[3] = Convert.ToByte(checkSum);
 
-                    if (MainPage.Functions.SetFeature(OutputReport, (IntPtr)Device[6][0]) == false)
+                    if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
                         UpdateFirmwareTimer.IsEnabled = false;
                         ResultText.Text = MainPage.Language.Text05; ;
@@ -675,7 +675,7 @@ namespace X10_Firmware_Update_WPF
                     else
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
-                        byte[] temp = MainPage.Functions.GetFeature(0, (IntPtr)Device[0][0], 9);
+                        byte[] temp = MainPage.Functions.GetFeature(0, Device[0][0], 9);
                         if (Convert.ToInt16(temp[1]) != 0xB0)
                         {
                             UpdateFirmwareTimer.IsEnabled = false;
@@ -711,7 +711,7 @@ namespace X10_Firmware_Update_WPF
                     }
                     OutputReport[3] = Convert.ToByte(checkSum);
 
-                    if (MainPage.Functions.SetFeature(OutputReport, (IntPtr)Device[6][0]) == false)
+                    if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
                         UpdateFirmwareTimer.IsEnabled = false;
                         ResultText.Text = MainPage.Language.Text05; ;
@@ -720,7 +720,7 @@ namespace X10_Firmware_Update_WPF
                     else
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
-                        byte[] temp = MainPage.Functions.GetFeature(0, (IntPtr)Device[0][0], 9);
+                        byte[] temp = MainPage.Functions.GetFeature(0, Device[0][0], 9);
                         if (Convert.ToInt16(temp[1]) != 0xB0)
                         {
                             UpdateFirmwareTimer.IsEnabled = false;
@@ -756,7 +756,7 @@ namespace X10_Firmware_Update_WPF
                     }
                     OutputReport[3] = Convert.ToByte(checkSum);
 
-                    if (MainPage.Functions.SetFeature(OutputReport, (IntPtr)Device[6][0]) == false)
+                    if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
                         UpdateFirmwareTimer.IsEnabled = false;
                         ResultText.Text = MainPage.Language.Text05; ;
@@ -765,7 +765,7 @@ namespace X10_Firmware_Update_WPF
                     else
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
-                        byte[] temp = MainPage.Functions.GetFeature(0, (IntPtr)Device[0][0], 9);
+                        byte[] temp = MainPage.Functions.GetFeature(0, Device[0][0], 9);
                         if (Convert.ToInt16(temp[1]) != 0xB0)
                         {
                             UpdateFirmwareTimer.IsEnabled = false;
@@ -801,7 +801,7 @@ namespace X10_Firmware_Update_WPF
                     }
                     OutputReport[3] = Convert.ToByte(checkSum);
 
-                    if (MainPage.Functions.SetFeature(OutputReport, (IntPtr)Device[6][0]) == false)
+                    if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
                         UpdateFirmwareTimer.IsEnabled = false;
                         ResultText.Text = MainPage.Language.Text05; ;
@@ -810,7 +810,7 @@ namespace X10_Firmware_Update_WPF
                     else
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
-                        byte[] temp = MainPage.Functions.GetFeature(0, (IntPtr)Device[0][0], 9);
+                        byte[] temp = MainPage.Functions.GetFeature(0, Device[0][0], 9);
                         if (Convert.ToInt16(temp[1]) != 0xB0)
                         {
                             UpdateFirmwareTimer.IsEnabled = false;
@@ -846,7 +846,7 @@ namespace X10_Firmware_Update_WPF
                     }
                     OutputReport[3] = Convert.ToByte(checkSum);
 
-                    if (MainPage.Functions.SetFeature(OutputReport, (IntPtr)Device[6][0]) == false)
+                    if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
                         UpdateFirmwareTimer.IsEnabled = false;
                         ResultText.Text = MainPage.Language.Text05; ;
@@ -855,7 +855,7 @@ namespace X10_Firmware_Update_WPF
                     else
                     {
                         MainPage.Functions.DelayTime(FWupdatedelay);
-                        byte[] temp = MainPage.Functions.GetFeature(0, (IntPtr)Device[0][0], 9);
+                        byte[] temp = MainPage.Functions.GetFeature(0, Device[0][0], 9);
                         if (Convert.ToInt16(temp[1]) == 0xB0)
                         {
 
@@ -866,7 +866,7 @@ namespace X10_Firmware_Update_WPF
                             MainPage.LabelSet.BackGround(progress, new Uri(@"pack://application:,,,/Resources/progrssbar_bar.png"));
                             // Sent only after the last block is confirmed with 0xB0.
                             byte[] FinishCommand = new byte[3] { 0x00, 0xC4, 0x01 };
-                            MainPage.Functions.SetFeature(FinishCommand, (IntPtr)Device[0][0]);
+                            MainPage.Functions.SetFeature(FinishCommand, Device[0][0]);
                             ResultText.Text = MainPage.Language.Text04;
                             UpdateFirmwareTimer.IsEnabled = false;
                             // Set to -1 because the increment below brings it back to 0.
@@ -1012,7 +1012,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         byte[] Bootloader = new byte[3] { 0x00, 0xc4, 0x05 };
 
-                        if (MainPage.Functions.SetFeature(Bootloader, (IntPtr)Device[0][0]) == false)
+                        if (MainPage.Functions.SetFeature(Bootloader, Device[0][0]) == false)
                         {
                             ResultText.Text = MainPage.Language.Text05;
                             MainPage.LabelSet.BackGround(progress, new Uri(@"pack://application:,,,/Resources/progrssbar_bar.png"));

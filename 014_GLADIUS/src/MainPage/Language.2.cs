@@ -9,7 +9,7 @@ namespace MainPage
     /// the initializer shown here. No initializer reads another field, so the order of fields does
     /// not affect static initialization.
     /// </summary>
-    class Language
+    partial class Language
     {
         //========================Const==========================//
         #region Const Variable
