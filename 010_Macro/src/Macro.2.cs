@@ -117,38 +117,13 @@ namespace Macro
                     Data2 = S75;
                     break;
                 case 28:
-                    switch (Langth)
-                    {
-                        case 1031:
-                        case 2055:
-                        case 3079:
-                        case 4103:
-                        case 5127:
-                            Data1 = B1D[0];
-                            Data2 = S75;
-                            break;
-                        default:
-                            Data1 = B1C[0];
-                            Data2 = S75;
-                            break;
-                    }
+                    // The German layout table already swaps Y and Z.
+                    Data1 = B1C[0];
+                    Data2 = S75;
                     break;
                 case 29:
-                    switch (Langth)
-                    {
-                        case 1031:
-                        case 2055:
-                        case 3079:
-                        case 4103:
-                        case 5127:
-                            Data1 = B1C[0];
-                            Data2 = S75;
-                            break;
-                        default:
-                            Data1 = B1D[0];
-                            Data2 = S75;
-                            break;
-                    }
+                    Data1 = B1D[0];
+                    Data2 = S75;
                     break;
                 case 30:
                     Data1 = B1E[0];
@@ -587,38 +562,13 @@ namespace Macro
                     Data2 = S76;
                     break;
                 case 156:
-                    switch (Langth)
-                    {
-                        case 1031:
-                        case 2055:
-                        case 3079:
-                        case 4103:
-                        case 5127:
-                            Data1 = B1D[0];
-                            Data2 = S76;
-                            break;
-                        default:
-                            Data1 = B1C[0];
-                            Data2 = S76;
-                            break;
-                    }
+                    // The German layout table already swaps Y and Z.
+                    Data1 = B1C[0];
+                    Data2 = S76;
                     break;
                 case 157:
-                    switch (Langth)
-                    {
-                        case 1031:
-                        case 2055:
-                        case 3079:
-                        case 4103:
-                        case 5127:
-                            Data1 = B1C[0];
-                            Data2 = S76;
-                            break;
-                        default:
-                            Data1 = B1D[0];
-                            Data2 = S76;
-                            break;
-                    }
+                    Data1 = B1D[0];
+                    Data2 = S76;
                     break;
                 case 158:
                     Data1 = B1E[0];

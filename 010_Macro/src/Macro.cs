@@ -1036,7 +1036,7 @@ namespace Macro
                     {
                         strArray = GetKeyData(Convert.ToByte(strArray[1], 0x10));
                     }
-                    else if ((Convert.ToInt32(KeyboardData[2][1]) == 1) || (Convert.ToInt32(KeyboardData[2][1]) == 5))
+                    else if ((Convert.ToInt32(KeyboardData[2][1]) == 1) || (Convert.ToInt32(KeyboardData[2][1]) == 5) || (Convert.ToInt32(KeyboardData[2][1]) == 3))
                     {
                         strArray = GetKeyData(Convert.ToByte((int) (Convert.ToInt32(strArray[1], 0x10) + 0x80)));
                     }

@@ -365,7 +365,7 @@ namespace Macro
 				if (Status == Macro.S76)
 					return 167;
 			}
-			else if (ScanCode == Convert.ToInt32(Macro.B28[3], 0x10))
+			else if (ScanCode == Convert.ToInt32(Macro.B28[3], 0x10) && Key == Macro.B28[0])
 			{
 				// Every test before this one reparses its own array's hex string, so reaching this
 				// row has already cost dozens of Convert.ToInt32 calls. The cost grows with a
