@@ -11,7 +11,7 @@ using System.Windows.Shapes;
 using System.IO;
 using System.Windows.Media.Effects;
 using Macro;
-using SPATHAHID;
+using MainPage;
 using Microsoft.Win32;
 using System.Threading;
 
@@ -277,7 +277,7 @@ namespace P302
             try
             {
                 uint ProcessId;
-                SPATHAHID.NativeMethods.GetWindowThreadProcessId(SPATHAHID.NativeMethods.GetForegroundWindow(), out ProcessId);
+                MainPage.NativeMethods.GetWindowThreadProcessId(MainPage.NativeMethods.GetForegroundWindow(), out ProcessId);
                 System.Diagnostics.Process MyProcess = System.Diagnostics.Process.GetProcessById((int)ProcessId);
                 // ProcessName has no ".exe" and is compared exactly with the stored link names.
                 NowApp = MyProcess.ProcessName;
@@ -434,8 +434,8 @@ namespace P302
                 do
                 {
                     FailCC++;
-                    SPATHAHID.Functions.SetFeature(new byte[5] { 0x0C, 0xC4, 0x06, 0x02, 0x02 }, HIDDevicePath);
-                    RecData = SPATHAHID.Functions.GetFeature(0x0C, HIDDevicePath, 2053);
+                    MainPage.Functions.SetFeature(new byte[5] { 0x0C, 0xC4, 0x06, 0x02, 0x02 }, HIDDevicePath);
+                    RecData = MainPage.Functions.GetFeature(0x0C, HIDDevicePath, 2053);
                 }
                 while (FailCC != 200 && RecData[0] != 0xB0);
                 // A reply byte 2 of 1 shows the lighting mask over the page.
@@ -540,26 +540,28 @@ namespace P302
             // A slot counts as left click when its first two bytes are both 0x01. The method
             // returns false as soon as such a slot is found. True means the popup was shown, and
             // the caller must not open the editor. Each check is skipped when Name is the control
-            // listed with that slot.
+            // listed with that slot, the same pairs as Button_Click; a *SB* control counts as its
+            // *B* twin.
+            Name = Name.Replace("SB", "B");
             if (ProfileData[B1 + NowProfile * 256] == 0x01 && ProfileData[B1 + 1 + NowProfile * 256] == 0x01 && Name != "TopB1")
                 return false;
             if (ProfileData[B2 + NowProfile * 256] == 0x01 && ProfileData[B2 + 1 + NowProfile * 256] == 0x01 && Name != "TopB2")
                 return false;
             if (ProfileData[B3 + NowProfile * 256] == 0x01 && ProfileData[B3 + 1 + NowProfile * 256] == 0x01 && Name != "TopB3")
                 return false;
-            if (ProfileData[B4 + NowProfile * 256] == 0x01 && ProfileData[B4 + 1 + NowProfile * 256] == 0x01 && Name != "SideSB3")
+            if (ProfileData[B4 + NowProfile * 256] == 0x01 && ProfileData[B4 + 1 + NowProfile * 256] == 0x01 && Name != "SideB2")
                 return false;
-            if (ProfileData[B5 + NowProfile * 256] == 0x01 && ProfileData[B5 + 1 + NowProfile * 256] == 0x01 && Name != "SideSB2")
+            if (ProfileData[B5 + NowProfile * 256] == 0x01 && ProfileData[B5 + 1 + NowProfile * 256] == 0x01 && Name != "SideB3")
                 return false;
             if (ProfileData[B6 + NowProfile * 256] == 0x01 && ProfileData[B6 + 1 + NowProfile * 256] == 0x01 && Name != "TopB6")
                 return false;
-            if (ProfileData[B7 + NowProfile * 256] == 0x01 && ProfileData[B7 + 1 + NowProfile * 256] == 0x01 && Name != "SideB4")
+            if (ProfileData[B7 + NowProfile * 256] == 0x01 && ProfileData[B7 + 1 + NowProfile * 256] == 0x01 && Name != "SideB1")
                 return false;
-            if (ProfileData[B8 + NowProfile * 256] == 0x01 && ProfileData[B8 + 1 + NowProfile * 256] == 0x01 && Name != "SideB1")
+            if (ProfileData[B8 + NowProfile * 256] == 0x01 && ProfileData[B8 + 1 + NowProfile * 256] == 0x01 && Name != "SideB4")
                 return false;
-            if (ProfileData[B9 + NowProfile * 256] == 0x01 && ProfileData[B9 + 1 + NowProfile * 256] == 0x01 && Name != "TopB4")
+            if (ProfileData[B9 + NowProfile * 256] == 0x01 && ProfileData[B9 + 1 + NowProfile * 256] == 0x01 && Name != "TopB5")
                 return false;
-            if (ProfileData[B10 + NowProfile * 256] == 0x01 && ProfileData[B10 + 1 + NowProfile * 256] == 0x01 && Name != "TopB5")
+            if (ProfileData[B10 + NowProfile * 256] == 0x01 && ProfileData[B10 + 1 + NowProfile * 256] == 0x01 && Name != "TopB4")
                 return false;
             PopMessage pop = new PopMessage(Lan.Language.Text553);
             Window TopWindow = new Window();
@@ -761,8 +763,9 @@ namespace P302
                 P302.ShowDialog();
                 if (P302.DialogResult.Value)
                 {
-                    this.Profile1Link = new string[2];
-                    SetRegSetting("Profile" + 0 + "LinkON", "FALSE");
+                    // P302Link has stored the chosen path and process name in the shared array.
+                    this.Profile1Link = EEPROM.EEPROMAddress.Profile1Link;
+                    SetRegSetting("Profile" + 0 + "LinkON", "TRUE");
                     SetRegSetting("Profile" + 0 + "LinkName", Profile1Link[1]);
                     SetRegSetting("Profile" + 0 + "LinkPath", Profile1Link[0]);
                 }
@@ -794,8 +797,8 @@ namespace P302
                 P302.ShowDialog();
                 if (P302.DialogResult.Value)
                 {
-                    this.Profile2Link = new string[2];
-                    SetRegSetting("Profile" + 1 + "LinkON", "FALSE");
+                    this.Profile2Link = EEPROM.EEPROMAddress.Profile2Link;
+                    SetRegSetting("Profile" + 1 + "LinkON", "TRUE");
                     SetRegSetting("Profile" + 1 + "LinkName", Profile2Link[1]);
                     SetRegSetting("Profile" + 1 + "LinkPath", Profile2Link[0]);
                 }
@@ -827,8 +830,8 @@ namespace P302
                 P302.ShowDialog();
                 if (P302.DialogResult.Value)
                 {
-                    this.Profile3Link = new string[2];
-                    SetRegSetting("Profile" + 2 + "LinkON", "FALSE");
+                    this.Profile3Link = EEPROM.EEPROMAddress.Profile3Link;
+                    SetRegSetting("Profile" + 2 + "LinkON", "TRUE");
                     SetRegSetting("Profile" + 2 + "LinkName", Profile3Link[1]);
                     SetRegSetting("Profile" + 2 + "LinkPath", Profile3Link[0]);
                 }
@@ -1298,6 +1301,13 @@ namespace P302
             }
             else
             {
+                // Three digits allow up to 999; above 255 the box becomes "255", and that
+                // assignment re-enters the handler, which stores 255.
+                if (Convert.ToInt32(Bn.Text) > 255)
+                {
+                    Bn.Text = "255";
+                    return;
+                }
                 if (Bn.Name == "RT")
                 {
                     // Offsets 28, 29 and 30 of the profile block hold red, green and blue.
@@ -1465,6 +1475,8 @@ namespace P302
         {
             #region 滑瓶選取顏色
             Point P = Mouse.GetPosition(ColorArea);
+            if (P.Y == ColorArea.Height) P.Y -= 1;
+            if (P.X == ColorArea.Width) P.X -= 1;
             System.Drawing.Color Color = ColorBitmap.GetPixel((int)P.X, (int)P.Y);
             // Rotation 0 points straight up from the centre: (83, 0) gives atan2(83, 0) = 90°, and
             // adding 270 makes 360°.
@@ -1682,8 +1694,8 @@ namespace P302
                 do
                 {
                     FailCC++;
-                    SPATHAHID.Functions.SetFeature(new byte[5] { 0x0C, 0xC4, 0x06, 0x02, 0x02 }, HIDDevicePath);
-                    RecData = SPATHAHID.Functions.GetFeature(0x0C, HIDDevicePath, 2053);
+                    MainPage.Functions.SetFeature(new byte[5] { 0x0C, 0xC4, 0x06, 0x02, 0x02 }, HIDDevicePath);
+                    RecData = MainPage.Functions.GetFeature(0x0C, HIDDevicePath, 2053);
                 }
                 while (FailCC != 200 && RecData[0] != 0xB0);
                 if (RecData[2] == 1) Lightmask.Visibility = Visibility.Visible;
@@ -1758,7 +1770,7 @@ namespace P302
                         if (SubKey.GetValue("CheckFirmware") != null &&
                             SubKey.GetValue("CheckFirmware").ToString() == "TRUE")
                         {
-                            RecData = SPATHAHID.Functions.GetFirmwareVer(HIDDevicePath);
+                            RecData = MainPage.Functions.GetFirmwareVer(HIDDevicePath);
                             // An empty version reply also opens the updater.
                             if (RecData.Length == 0)
                             {
@@ -2242,9 +2254,9 @@ namespace P302
                             ProfileData[6144 + 5120 * (NowProfile - 1) + 512 * (Num) + j] = macroname[4];
                             // A byte is accepted once the reply starts with 0xB0, 0xC0 and echoes
                             // the address low and high bytes. FailCC counts calls over the whole
-                            // 40-byte read, not per byte. The check is waived only on the call
-                            // where it equals exactly 150.
-                            if (FailCC != 150 && (macroname[0] != 0xB0 ||
+                            // 40-byte read, not per byte. From the 150th call on the check is
+                            // waived, so a device that stops answering cannot hold the loop.
+                            if (FailCC < 150 && (macroname[0] != 0xB0 ||
                                     macroname[1] != 0xC0 ||
                                     macroname[2] != (byte)((6144 + 5120 * (NowProfile - 1) + 512 * (Num) + j) % 256) ||
                                     macroname[3] != (byte)((6144 + 5120 * (NowProfile - 1) + 512 * (Num) + j) / 256)))
@@ -2868,6 +2880,14 @@ namespace P302
                     Write.IsEnabled = true;
                 }
                 catch (SystemException) { }
+            }
+            else if (Rb.Name == "MC")
+            {
+                // Manual calibration: no preset list; the last surface entry (no picture) is
+                // selected, which stores offsets 10 and 12-14 through SURList_SelectionChanged.
+                this.PresetSurfaces.Visibility = Visibility.Hidden;
+                SURList.SelectedIndex = -1;
+                SURList.SelectedIndex = SURList.Items.Count - 1;
             }
         }
 
