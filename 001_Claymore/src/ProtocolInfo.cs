@@ -1,6 +1,6 @@
 namespace Claymore
 {
-    public class ProtocolInfo
+    public partial class ProtocolInfo
     {
         public Macro[] macro;
         public EffectModeData[] effectModeData;

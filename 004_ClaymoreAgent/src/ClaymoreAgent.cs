@@ -190,7 +190,7 @@ namespace ClaymoreAgent
 
 namespace ClaymoreAgent
 {
-    class IniHelper
+    public class IniHelper
     {
         private static IniHelper m_instance;
 
@@ -207,11 +207,13 @@ namespace ClaymoreAgent
         }
 
 
-        private string CONFIG_INI_PATH = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config_Claymore\\config.ini";
+        protected string CONFIG_INI_PATH = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config_Claymore\\config.ini";
         private string PROFILE_INI_DIR = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Config_Claymore\\";
         private string PROFILE_INI_PATH = string.Empty;
         private string LINK_TXT_PATH = string.Empty;
         int m_iProfileIndex = -1;
+        // What getConfig gives for a missing value; the StrixImpact pages read "9999" as unset.
+        protected string m_strMissing = "0";
 
         public IniHelper()
         {
@@ -220,7 +222,7 @@ namespace ClaymoreAgent
         public string getConfig(string strSection, string strKey)
         {
             StringBuilder strBuilder = new StringBuilder(512);
-            GetPrivateProfileString(strSection, strKey, "0", strBuilder, 512, CONFIG_INI_PATH);
+            GetPrivateProfileString(strSection, strKey, m_strMissing, strBuilder, 512, CONFIG_INI_PATH);
             string strReturn = strBuilder.ToString();
             return strReturn;
         }
@@ -228,6 +230,21 @@ namespace ClaymoreAgent
         public void setConfig(string strSection, string strKey, string strValue)
         {
             WritePrivateProfileString(strSection, strKey, strValue, CONFIG_INI_PATH);
+        }
+
+        // Settings shared by the plug-in pages (e.g. "Link Program"), beside the program; "" when unset.
+        private string COMMON_INI_PATH = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Common.ini";
+
+        public string getCommonConfig(string strSection, string strKey)
+        {
+            StringBuilder strBuilder = new StringBuilder(512);
+            GetPrivateProfileString(strSection, strKey, "", strBuilder, 512, COMMON_INI_PATH);
+            return strBuilder.ToString();
+        }
+
+        public void setCommonConfig(string strSection, string strKey, string strValue)
+        {
+            WritePrivateProfileString(strSection, strKey, strValue, COMMON_INI_PATH);
         }
 
         public int getProfileIndex()
@@ -308,7 +325,7 @@ namespace ClaymoreAgent
 
 namespace ClaymoreAgent
 {
-    class KeyTable
+    public class KeyTable
     {
         private const int COL = 16;
         private const int ROW = 8;
@@ -346,7 +363,7 @@ namespace ClaymoreAgent
                 { "Num 7", "Num 4", "Num 1", "Mute", "Num Lock", "", "L-CAP", ""},
                 { "Num 8", "Num 5", "Num 2", "Num 0", "Num /", "", "", ""},
                 { "Num 9", "Num 6", "Num 3", "Num .", "Num *", "", "", ""},
-                { "Num +", "", "Num Enter", "", "NUm -", "Vol -", "Vol +", ""}
+                { "Num +", "", "Num Enter", "", "Num -", "Vol -", "Vol +", ""}
             };
             KEY_CODE = new int[16, 8]
             {

@@ -7,6 +7,8 @@ using System.Windows.Input;
 using System.Windows.Shapes;
 using System.Runtime.InteropServices;
 using System.IO;
+using IniHelper = ClaymoreAgent.IniHelper;
+using StrixImpact;
 
 namespace GladiusII
 {
@@ -731,6 +733,17 @@ namespace GladiusII
                 int KeyIniCode = 0;
                 int KeyCode = 0;
 
+                // 將原本的按鍵Reset: once, before any button is written. ResetKeyChange resets all
+                // nine buttons, so inside the loop it undid the buttons saved before it.
+                for (int i = 0; i < keyAssignment.Length; i++)
+                {
+                    if (keyAssignment[i].CbFunction.SelectedIndex == (int)OPTION_FUNCTIONS.MACRO || keyAssignment[i].CbFunction.SelectedIndex == (int)OPTION_FUNCTIONS.WINDOWS_SHORTCUTS)
+                    {
+                        ResetKeyChange();
+                        break;
+                    }
+                }
+
                 for (int i = 0; i < keyAssignment.Length; i++)
                 {
                     KeyIniCode = Define.KeyTable.MOUSE_KEY_CODE[i];
@@ -809,9 +822,6 @@ namespace GladiusII
                     // 儲存macro按鍵結果
                     else if (keyAssignment[i].CbFunction.SelectedIndex == (int)OPTION_FUNCTIONS.MACRO)
                     {
-                        // 將原本的按鍵Reset
-                        ResetKeyChange();
-
                         // 更新Setting.ini裡的資訊
                         IniHelper.getInstance().setConfig("Button " + (i + 1).ToString(), "Windows shortcut Index", "-1");
                         IniHelper.getInstance().setConfig("Button " + (i + 1).ToString(), "Function index", ((int)OPTION_FUNCTIONS.MACRO).ToString());
@@ -826,9 +836,6 @@ namespace GladiusII
                     // 儲存 windows shortcuts 按鍵結果
                     else if (keyAssignment[i].CbFunction.SelectedIndex == (int)OPTION_FUNCTIONS.WINDOWS_SHORTCUTS)
                     {
-                        // 將原本的按鍵Reset
-                        ResetKeyChange();
-
                         // 更新Setting.ini裡的資訊
                         IniHelper.getInstance().setConfig("Button " + (i + 1).ToString(), "Macro Name", "");
                         IniHelper.getInstance().setConfig("Button " + (i + 1).ToString(), "Function index", ((int)OPTION_FUNCTIONS.WINDOWS_SHORTCUTS).ToString());

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Threading;
 using System.Windows.Threading;
+using StrixImpact;
 
 namespace GladiusII
 {

@@ -11,6 +11,7 @@ using System.Windows.Resources;
 using System.Windows.Threading;
 using Microsoft.Win32;
 using System.Security.Principal;
+using StrixImpact;
 
 
 namespace GladiusII
@@ -235,7 +236,8 @@ namespace GladiusII
         {
           if ((Button)sender == BtnOK)
           {
-            Buttons.getInstance().BtnSave.IsEnabled = true;
+            // The Save button of the page that opened this panel (GladiusII or Pugio Buttons).
+            ((Button)((FrameworkElement)m_sender).FindName("BtnSave")).IsEnabled = true;
 
             // save the selected indices
             m_iLastMouseSelectedIndex             = CbMouseFunction.SelectedIndex;
@@ -729,7 +731,7 @@ namespace GladiusII
 
         private void Keyboard_PreviewKeyUp(object sender, KeyEventArgs e)
         {
-          if ("Snapshot" == e.Key.ToString())
+          if (Key.Snapshot == e.Key)  // .NET names this key "PrintScreen"
           {
             ParserKey(e);
             TbKeyboardName.Focus();

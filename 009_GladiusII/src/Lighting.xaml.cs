@@ -9,6 +9,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Threading;
 using System.Management;
 using Microsoft.Win32;
+using StrixImpact;
 
 namespace GladiusII
 {

@@ -8,6 +8,8 @@ using System.Management;
 using System.Reflection;
 using GladiusII;
 using System.Threading;
+using IniHelper = ClaymoreAgent.IniHelper;
+using StrixImpact;
 namespace GladiusII
 {
     /// <summary>

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Diagnostics;
 using System.Threading;
 using System.Timers;
+using StrixImpact;
 
 namespace GladiusII
 {

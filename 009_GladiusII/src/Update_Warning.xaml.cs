@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using Microsoft.Win32;
 using System.Windows.Controls;
+using StrixImpact;
 
 namespace GladiusII
 {

@@ -36,11 +36,12 @@ namespace GladiusII
         {
             [FieldOffset(0)]
             public int type;
-            [FieldOffset(4)]
+            // The union follows type at pointer alignment: offset 8 on 64-bit Windows.
+            [FieldOffset(8)]
             public MOUSEINPUT mi;
-            [FieldOffset(4)]
+            [FieldOffset(8)]
             public KEYBDINPUT ki;
-            [FieldOffset(4)]
+            [FieldOffset(8)]
             public HARDWAREINPUT hi;
         }
 

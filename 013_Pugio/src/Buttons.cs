@@ -4,6 +4,9 @@ namespace Pugio
     using System.Runtime.InteropServices;
     using System.Windows;
     using System.Windows.Controls;
+    using IniHelper = ClaymoreAgent.IniHelper;
+    using StrixImpact;
+    using KeyAssignment = GladiusII.KeyAssignment;
 
     public partial class Buttons : UserControl
     {
@@ -407,9 +410,9 @@ namespace Pugio
                         // folder under Documents, so it must follow the same order as CbMacro. If
                         // no file matches, the name is cleared in the settings file and the label
                         // is left empty.
-                        if (System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\ASUS\ROG\ROG Armoury\Common\Macro"))
+                        if (System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\BRIVERIA\ROG\ROG Armoury\Common\Macro"))
                         {
-                            string[] filePaths = System.IO.Directory.GetFileSystemEntries(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\ASUS\ROG\ROG Armoury\Common\Macro", "*.GMAC");
+                            string[] filePaths = System.IO.Directory.GetFileSystemEntries(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\BRIVERIA\ROG\ROG Armoury\Common\Macro", "*.GMAC");
                             foreach (string path in filePaths)
                             {
                                 if (System.IO.Path.GetFileNameWithoutExtension(path).Equals(macroname))

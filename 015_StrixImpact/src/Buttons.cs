@@ -703,9 +703,10 @@ namespace StrixImpact
                     IniHelper.getInstance().setConfig("Button " + (i + 1), "Windows shortcut Index", "-1");
                     IniHelper.getInstance().setConfig("Button " + (i + 1), "Function index", "2");
                     // Stores the macro's shown text as both its name and its display, and its list
-                    // position as Select Index.
+                    // position as Select Index and Macro Index.
                     IniHelper.getInstance().setConfig("Button " + (i+1), "Macro Name", keyAssignment[i].CbMacro.SelectionBoxItem.ToString());
                     IniHelper.getInstance().setConfig("Button " + (i+1), "Select Index", keyAssignment[i].CbMacro.SelectedIndex.ToString());
+                    IniHelper.getInstance().setConfig("Button " + (i+1), "Macro Index", keyAssignment[i].CbMacro.SelectedIndex.ToString());
                     IniHelper.getInstance().setConfig("Button " + (i + 1), "display", keyAssignment[i].CbMacro.SelectionBoxItem.ToString());
 					IniHelper.getInstance().setConfig("Button " + (i+1), "code", System.Convert.ToString(iKeyNow));
                 }

@@ -550,6 +550,9 @@ namespace StrixImpact
         public int iDPI2;
         public int iScrollUp;
         public int iScrollDown;
+        // The Pugio's two extra side buttons.
+        public int ibutton6;
+        public int ibutton7;
 
     }
 

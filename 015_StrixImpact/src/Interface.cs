@@ -20,6 +20,7 @@ namespace StrixImpact
     using System.Linq;
     using System.IO;
     using System.Timers;
+    using Claymore;
 
 
     /**
@@ -647,7 +648,7 @@ namespace StrixImpact
             // The selected effect is copied into effectChoose as well as being carried inside
             // effectModeData, so the request holds both.
             protocolInfo.effectChoose.byteSelectedEffect = effectModeData.byteSelectedEffect;
-            protocolInfo.effectModeData = effectModeData;
+            protocolInfo.effectModeData = new EffectModeData[] { effectModeData };
             bResult = Protocol.getInstance().setWritableData((byte)CommandDef.W_WIN7_LIGHTING_EFFECT, protocolInfo);
 
             return bResult;

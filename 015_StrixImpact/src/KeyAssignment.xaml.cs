@@ -136,7 +136,9 @@ namespace StrixImpact
             this.MouseLeftButtonUp += new MouseButtonEventHandler(this.UserControl_MouseLeftButtonUp);
             this.MouseMove += new MouseEventHandler(this.UserControl_MouseMove);
 
-            // Fills the macro list once at construction; it is refreshed again on every showing.
+            // Fills the function and macro lists once at construction; both are refreshed again
+            // (language change, every showing).
+            CreateFunctionItem();
             CreateMacroItems();
         }
 
@@ -183,7 +185,7 @@ namespace StrixImpact
             // by position, so it selects whichever file now sits at that index.
             m_iLastMacroSelectedIndex = CbMacro.SelectedIndex;
 
-            string strPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\BRIVERIA\ELVAVEL\ELVAVEL Armoury\Common\Macro";
+            string strPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\BRIVERIA\ROG\ROG Armoury\Common\Macro";
             // Creates the folder when absent and does nothing when it exists, so the listing below
             // does not fail on a first run.
             DirectoryInfo dirInfo = Directory.CreateDirectory(strPath);
@@ -192,7 +194,7 @@ namespace StrixImpact
 
             // Only entries matching the .GMAC pattern are listed, in the order the file system
             // returns them.
-            foreach (string macroList in Directory.GetFileSystemEntries(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\BRIVERIA\ELVAVEL\ELVAVEL Armoury\Common\Macro", "*.GMAC"))
+            foreach (string macroList in Directory.GetFileSystemEntries(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\BRIVERIA\ROG\ROG Armoury\Common\Macro", "*.GMAC"))
             {
                 CbMacro.Items.Add(Path.GetFileNameWithoutExtension(macroList));
             }
@@ -265,6 +267,8 @@ namespace StrixImpact
         public void CreateFunctionItem()
         {
             int myChoice = -1;
+            int myShortcut = this.CbWindowsShortcuts.SelectedIndex;
+            int myMultimedia = this.CbMultimedia.SelectedIndex;
 
             // Read before Items.Clear resets the selection to -1.
             myChoice = this.CbMouseFunction.SelectedIndex;
@@ -293,7 +297,7 @@ namespace StrixImpact
                     }
                 );
             }            
-            CbWindowsShortcuts.SelectedIndex = myChoice;
+            CbWindowsShortcuts.SelectedIndex = myShortcut;
 
             //Multimedia
             CbMultimedia.Items.Clear();
@@ -306,7 +310,7 @@ namespace StrixImpact
                     }
                 );
             }
-            CbMultimedia.SelectedIndex = myChoice;
+            CbMultimedia.SelectedIndex = myMultimedia;
         }
 
         /// <summary>

@@ -14,6 +14,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Runtime.InteropServices;
 using System.Windows.Media;
+using Claymore;
+using GladiusII;
 
 
 namespace StrixImpact
@@ -101,6 +103,7 @@ namespace StrixImpact
                 InitializeComponent();
 
                 this.IsVisibleChanged += _IsVisibleChanged;
+                CreateColorNumUpDown();
 
                 m_instance = this;
             }
@@ -140,6 +143,8 @@ namespace StrixImpact
                 // Convert.ToByte(string) throws OverflowException for values outside 0 to 255;
                 // "9999" is already excluded by the check.
                 effectModedata.byteSelectedEffect = Convert.ToByte(strEffect);
+                // Reactive is stored as its list index 3 but goes to the device as 4 (SaveEffect).
+                if (effectModedata.byteSelectedEffect == 3) effectModedata.byteSelectedEffect = 4;
             }
 
             String strBrightness = IniHelper.getInstance().getConfig("Lighting", "Brightness");
@@ -168,7 +173,7 @@ namespace StrixImpact
                 effectModedata.byteColorB = Convert.ToByte(strColorB);
                 // The effect number is passed both here and in byteSelectedEffect, and both come
                 // from the same INI text.
-                Interface.getInstance().setEffect(Convert.ToByte(strEffect), effectModedata);
+                Interface.getInstance().setEffect(effectModedata.byteSelectedEffect, effectModedata);
 
             }
         }
@@ -385,7 +390,6 @@ namespace StrixImpact
                 // unsaved edits are lost when the page is hidden and shown again.
                 if ((bool)e.NewValue)
                 {
-                    CreateColorNumUpDown();
                     LoadConfigData();
                 }
 

@@ -11,6 +11,7 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.IO;
+using GladiusII;
 
 namespace StrixImpact
 {
@@ -24,9 +25,11 @@ namespace StrixImpact
         private String[] m_strMacroData;
         /// <summary>
         /// Repeat count read from a macro's last line: a positive n plays the steps n times, and 0
-        /// (or any negative value) repeats until the thread is aborted.
+        /// (or any negative value) repeats until ExecuteMacro stops it (m_bStop).
         /// </summary>
         private int m_iMacroType = 1;
+        // Set to stop a playing macro: MacroThread checks it before every step.
+        private volatile bool m_bStop = false;
 
         private static Macro m_instance = null;
 
@@ -209,7 +212,7 @@ namespace StrixImpact
             {
                     // A positive repeat count ends the thread once nCnt passes have run: type 3
                     // plays passes 0, 1 and 2. With 0 this check never applies and the loop runs
-                    // until Abort.
+                    // until m_bStop is set.
                     if (m_iMacroType > 0)
                     {
                         if (m_iMacroType == nCnt)
@@ -221,6 +224,7 @@ namespace StrixImpact
                     // The last entry is the repeat count, not a step, so it is excluded.
                     for (int i = 0; i < (m_strMacroData.Length - 1); i++)
                     {
+                            if (m_bStop) return;
                             // Trim strips the spaces left where ExecuteMacro replaced carriage
                             // returns; the trimmed text is written back into the shared array.
                             m_strMacroData[i] = m_strMacroData[i].Trim();
@@ -287,21 +291,15 @@ namespace StrixImpact
                 // A call for a type-0 macro while a playback thread is alive stops that thread
                 // instead of starting another, so type-0 macros toggle on and off. Every other
                 // call starts a new thread, even if one is still running.
-                try
-                {
-                    m_tdMacro.Abort();
-                    m_tdMacro.Join();
-                }
-                catch (System.Threading.ThreadAbortException)
-                {
-
-                }
+                m_bStop = true;
+                m_tdMacro.Join();
 
             }
             else
             {
                 // The button index is passed as the thread argument; m_tdMacro then refers only to
                 // the newest thread.
+                m_bStop = false;
                 m_tdMacro = new Thread(new ParameterizedThreadStart(MacroThread));
                 m_tdMacro.Start(index);
             }

@@ -190,6 +190,7 @@ namespace StrixImpact
                             if (Interface.getInstance().CheckLocalUpdate(true))
                             {
                                 Upgrade upgrade = new Upgrade();
+                                upgrade.ChangeMultiLangUI();
                                 upgrade.ShowDialog();
                                 bSuccessful = upgrade.bSuccessful;
 
@@ -208,8 +209,8 @@ namespace StrixImpact
                                 if (Interface.getInstance().CheckLocalUpdate(false))
                                 {
                                     Upgrade upgrade = new Upgrade();
-                                    upgrade.ShowDialog();
                                     upgrade.ChangeMultiLangUI();
+                                    upgrade.ShowDialog();
                                     bSuccessful = upgrade.bSuccessful;
 
                                     if (!bSuccessful) return;//if upgrade fail , dont't open profile 
