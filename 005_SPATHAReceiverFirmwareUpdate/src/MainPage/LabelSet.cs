@@ -75,7 +75,8 @@ namespace MainPage
                 MessageBox.Show("Error", "Test");
             }
         }
-        internal static void BackGround(Button Control, System.Uri Source)
+        // Buttons (P302) and list items (GLADIUS) take their picture the same way as a Label.
+        internal static void BackGround(Control Control, System.Uri Source)
         {
             ImageBrush ControllerButton = new ImageBrush();
             try

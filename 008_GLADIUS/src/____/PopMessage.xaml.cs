@@ -41,14 +41,14 @@ namespace GLADIUS.共用視窗
             Mouse.OverrideCursor = System.Windows.Input.Cursors.Hand;
             
             // The close icon is drawn by its image alone, so no brush is passed.
-            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/close_o.png", UriKind.Absolute), null);
+            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/close_o.png", UriKind.Absolute), null);
         }
 
         private void MainClose_MouseLeave(object sender, MouseEventArgs e)
         {
             Mouse.OverrideCursor = null;
 
-            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/close_n.png", UriKind.Absolute), null);        }
+            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/close_n.png", UriKind.Absolute), null);        }
 
         private void MainClose_MouseDown(object sender, MouseButtonEventArgs e)
         {
@@ -62,14 +62,14 @@ namespace GLADIUS.共用視窗
 
             // On release the icon goes back to the hover image, since the pointer is still over it
             // when the window closes.
-            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/close_o.png", UriKind.Absolute), null);
+            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/close_o.png", UriKind.Absolute), null);
             
             Close();
         }
 
         private void MainClose_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/close_d.png", UriKind.Absolute), null);
+            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/close_d.png", UriKind.Absolute), null);
         }
 
         private void OK_MouseDown(object sender, MouseButtonEventArgs e)
@@ -82,19 +82,19 @@ namespace GLADIUS.共用視窗
             Mouse.OverrideCursor = System.Windows.Input.Cursors.Hand;
             
             // There is no IsEnabled check here because this class never disables OK.
-            MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/Mbtm_o.png", UriKind.Absolute), Color10);
+            MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/Mbtm_o.png", UriKind.Absolute), Color10);
         }
 
         private void OK_MouseLeave(object sender, MouseEventArgs e)
         {
             Mouse.OverrideCursor = null;
 
-            MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/Mbtm_n.png", UriKind.Absolute), Color9);
+            MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/Mbtm_n.png", UriKind.Absolute), Color9);
         }
 
         private void OK_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/Mbtm_d.png", UriKind.Absolute), Color11);
+            MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/Mbtm_d.png", UriKind.Absolute), Color11);
         }
 
         private void OK_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
@@ -103,7 +103,7 @@ namespace GLADIUS.共用視窗
             // avoid leaving the hand cursor behind.
             Mouse.OverrideCursor = null;
 
-            MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/Mbtm_d.png", UriKind.Absolute), Color11);
+            MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/Mbtm_d.png", UriKind.Absolute), Color11);
 
             Close();
         }

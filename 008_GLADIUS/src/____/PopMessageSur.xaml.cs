@@ -44,7 +44,7 @@ namespace GLADIUS.共用視窗
         {
             Mouse.OverrideCursor = System.Windows.Input.Cursors.Hand;
 
-            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/Mbtm_o.png", UriKind.Absolute), Color10);
+            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/Mbtm_o.png", UriKind.Absolute), Color10);
 
         }
 
@@ -52,7 +52,7 @@ namespace GLADIUS.共用視窗
         {
             Mouse.OverrideCursor = null;
 
-            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/Mbtm_n.png", UriKind.Absolute), Color9);
+            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/Mbtm_n.png", UriKind.Absolute), Color9);
         }
 
         private void MainClose_MouseDown(object sender, MouseButtonEventArgs e)
@@ -67,14 +67,14 @@ namespace GLADIUS.共用視窗
             // otherwise the hand cursor could outlive the dialog.
             Mouse.OverrideCursor = null;
 
-            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/Mbtm_d.png", UriKind.Absolute), Color11);
+            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/Mbtm_d.png", UriKind.Absolute), Color11);
 
             Close();
         }
 
         private void MainClose_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/Mbtm_d.png", UriKind.Absolute), Color11);
+            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/Mbtm_d.png", UriKind.Absolute), Color11);
         }
 
         private void OK_MouseDown(object sender, MouseButtonEventArgs e)
@@ -89,7 +89,7 @@ namespace GLADIUS.共用視窗
             // The look only changes while OK is enabled, so once the command has been sent the
             // locked look set below stays.
             if (OK.IsEnabled)
-                MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/Mbtm_o.png", UriKind.Absolute), Color10);
+                MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/Mbtm_o.png", UriKind.Absolute), Color10);
         }
 
         private void OK_MouseLeave(object sender, MouseEventArgs e)
@@ -97,12 +97,12 @@ namespace GLADIUS.共用視窗
             Mouse.OverrideCursor = null;
 
             if (OK.IsEnabled)
-                MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/Mbtm_n.png", UriKind.Absolute), Color9);
+                MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/Mbtm_n.png", UriKind.Absolute), Color9);
         }
 
         private void OK_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/Mbtm_d.png", UriKind.Absolute), Color11);
+            MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/Mbtm_d.png", UriKind.Absolute), Color11);
         }
 
         private void OK_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
@@ -111,9 +111,10 @@ namespace GLADIUS.共用視窗
             // cursor must be cleared now.
             Mouse.OverrideCursor = null;
 
-            // The report goes to whatever device MainPage.Define.HIDDevice holds when the click is
-            // released. It is sent before the buttons are locked.
-            MainPage.Functions.SetFeature(new byte[] { 0x0C, 0xC4, 0x06, 0x07 }, MainPage.Define.HIDDevice);
+            // The report goes to whatever device MainPage.Define.MouseDevice holds when the click is
+            // released (the main window sends every 0x0C report there). It is sent before the
+            // buttons are locked.
+            MainPage.Functions.SetFeature(new byte[] { 0x0C, 0xC4, 0x06, 0x07 }, MainPage.Define.MouseDevice);
 
             // Disabling both buttons keeps the report from being sent a second time from this
             // dialog.
@@ -121,8 +122,8 @@ namespace GLADIUS.共用視窗
             MainClose.IsEnabled = false;
 
             // Mbtm_un with Color12 is the locked look, applied to both buttons alike.
-            MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/Mbtm_un.png", UriKind.Absolute), Color12);
-            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/GLADIUS;component/Resources/Mbtm_un.png", UriKind.Absolute), Color12);
+            MainPage.LabelSet.BackGround(OK, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/Mbtm_un.png", UriKind.Absolute), Color12);
+            MainPage.LabelSet.BackGround(MainClose, new Uri(@"pack://application:,,,/OBSALIX;component/Resources/Mbtm_un.png", UriKind.Absolute), Color12);
 
           
         }

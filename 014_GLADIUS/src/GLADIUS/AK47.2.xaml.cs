@@ -5,15 +5,7 @@ namespace GLADIUS
     using System.Windows.Controls;
     using System.Windows.Media.Animation;
     using Microsoft.Win32;
-    using SmartCardInterface;
     using System.Data.SqlClient;
-    using iTextSharp.text;
-    using iTextSharp.text.pdf;
-    using SmartCardInterface.Models;
-    using SmartCardInterface.Models.Entities;
-    using SmartCardInterface.Models.Entities.Management;
-    using SmartCardInterface.Models.Entities.Detainee;
-    using GLADIUS.Struct;
 
     /// <summary>
     /// Interaction logic for AK47.xaml

@@ -1,5 +1,5 @@
 using System;
-using GLADIUS.EEPROM;
+using EEPROM;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;

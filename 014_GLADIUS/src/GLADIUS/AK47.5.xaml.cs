@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.ComponentModel;
-using GLADIUS.WinUI;
 using System.Windows.Media.Effects;
 using Microsoft.Win32;
 
@@ -46,8 +45,8 @@ namespace GLADIUS
             ButtonUIUpdate(4);
             // ButtonName is set before ShowWindow so the dialog is opened with this button's
             // caption.
-            MainPage.Language.ButtonName = MainPage.Language.Text019;
-            ShowWindow(B4.Content.ToString(), EEPROM.EEPROMAddress.ProfileData[33]);
+            MainPage.Language.ButtonName = MainPage.Language.Text020;
+            ShowWindow(B4.Content.ToString(), EEPROM.EEPROMAddress.ProfileData[38]);
             // Restores the unhovered look without checking the flag MouseLeave checks, so the
             // button is reset even if the pointer never leaves it.
             MainPage.LabelSet.BackGround(B4_M, new System.Uri("pack://application:,,,/OBSALIX;component/Resources/Ftext_Sn.png", System.UriKind.Absolute), Color1);

@@ -492,21 +492,21 @@ namespace GLADIUS
                     binReader.Close();
                     for (int j = 0; j < 63; j++)
                     {
-                        // File layout used below: bytes 0 to 2 hold SQ, SM and SH; 48 to 110 hold
-                        // the 63-byte ProfileData; eight 472-byte macros start at 158; 16542 holds
-                        // the packed acceleration byte; 16543 to 16545 hold BSQ, BSM and BSH,
-                        // ending at the last byte of the file.
+                        // File layout used below (as Save writes it): bytes 0 to 2 hold BSQ, BSM
+                        // and BSH; 48 to 110 hold the 63-byte ProfileData; eight 472-byte macros
+                        // start at 158; 16542 holds the packed acceleration byte; 16543 to 16545
+                        // hold SQ, SM and SH, ending at the last byte of the file.
                         EEPROM.EEPROMAddress.ProfileData[j] = B[j + 48];
                     }
                     EEPROM.EEPROMAddress.Acc = B[16542];
                     POFtoMAC(B);
 
-                    SQ = B[0];
-                    BSQ = B[16543];
-                    SM = B[1];
-                    BSM = B[16544];
-                    SH = B[2];
-                    BSH = B[16545];
+                    SQ = B[16543];
+                    BSQ = B[0];
+                    SM = B[16544];
+                    BSM = B[1];
+                    SH = B[16545];
+                    BSH = B[2];
 
                     //M1~M8
                     for (int i = 0; i < 472; i++)

@@ -7,7 +7,6 @@ using System.IO;
 using System.Windows.Media.Animation;
 using System.Windows.Controls.Primitives;
 using System.Windows.Threading;
-using MSGBOX;
 
 
 namespace GLADIUS

@@ -2,14 +2,12 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.IO;
-using System.Runtime.Remoting;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using Microsoft.Win32;
-using GLADIUS.MainPage;
 using vc = System.Runtime.InteropServices.VarEnum;
 using SR = System.Drawing;
 using System.Windows.Markup;
@@ -100,12 +98,11 @@ namespace GLADIUS
         TextBox Rename = new TextBox();
         TextBox PRename = new TextBox();
 
-        System.Windows.Forms.ContextMenu MacroRightMenu = new System.Windows.Forms.ContextMenu();
 
         private Matrix m;
 
-        Key ALT = Key.LeftAlt;
-        Key F4 = Key.F4;
+        Key ALT = Key.None;
+        Key F4 = Key.None;
         bool RecordON = false;
         int ChangeLine = 0;
         int df = 0;

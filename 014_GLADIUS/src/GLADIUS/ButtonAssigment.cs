@@ -25,9 +25,9 @@ public partial class ButtonAssigment
 	/// because names are appended directly, and ListMacro strips this exact prefix.
 	/// </summary>
 	string MacroFolder = Environment.GetFolderPath(
-				(Environment.SpecialFolder)System.Environment.SpecialFolder.Personal)+"\\BRIVERIA\\ROG\\ROG Armoury\\OBSALIX\\Macro\\";
+				(Environment.SpecialFolder)System.Environment.SpecialFolder.Personal)+"\\BRIVERIA\\ELVAVEL\\ELVAVEL Armoury\\OBSALIX\\Macro\\";
 	string ProfileFolder = Environment.GetFolderPath(
-				(Environment.SpecialFolder)System.Environment.SpecialFolder.Personal)+"\\BRIVERIA\\ROG\\ROG Armoury\\OBSALIX\\Profile\\";
+				(Environment.SpecialFolder)System.Environment.SpecialFolder.Personal)+"\\BRIVERIA\\ELVAVEL\\ELVAVEL Armoury\\OBSALIX\\Profile\\";
 	/// <summary>
 	/// Name of the last non-modifier key captured. It stays empty when only modifiers were pressed,
 	/// and OK passes it to GetKeyScanCode.
@@ -850,7 +850,7 @@ public partial class ButtonAssigment
 					if (br != null) ((IDisposable)br).Dispose();
 					}
 					// Chooses the macro buffer by the same button names as SaveKey. Text019 and
-					// Text021 both fill Macro3.
+					// Text021 both fill Macro3; Text018 and Text022 (slot 43) both fill Macro5.
 					if (MainPage.Language.ButtonName == MainPage.Language.Text016) {
 						for(int f = 0; f<ba.Length; f++) {
 							EEPROM.EEPROMAddress.Macro1[f] = ba[f];
@@ -877,7 +877,7 @@ public partial class ButtonAssigment
 						}
 					} else if (MainPage.Language.ButtonName == MainPage.Language.Text022) {
 						for(int f = 0; f<ba.Length; f++) {
-							EEPROM.EEPROMAddress.Macro8[f] = ba[f];
+							EEPROM.EEPROMAddress.Macro5[f] = ba[f];
 						}
 					} else if (MainPage.Language.ButtonName == MainPage.Language.Text023) {
 						for(int f = 0; f<ba.Length; f++) {

@@ -49,7 +49,7 @@ namespace GLADIUS
 
 		private RadioButton RePListBoxItem;
 
-		private string MacroFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ROG\\ROG Armoury\\OBSALIX\\Macro\\";
+		private string MacroFolder = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BRIVERIA\\ELVAVEL\\ELVAVEL Armoury\\OBSALIX\\Macro\\";
 
 		private bool mouseisincom;
 
@@ -286,9 +286,9 @@ namespace GLADIUS
 									LabelSet.BackGround(label, new Uri("pack://application:,,,/Resources/keyb_down_n.png", UriKind.Absolute), this.Color1);
 								}
 							}
-							else if (this.KeyData.Button == MainPage.Language.MainMenuItem2 || this.KeyData.Button == MainPage.Language.MainMenuItem3 || this.KeyData.Button == MainPage.Language.MainMenuItem4 || this.KeyData.Button == MainPage.Language.MainMenuItem5 || this.KeyData.Button == MainPage.Language.MainMenuItem6 || this.KeyData.Button == MainPage.Language.S85)
+							else if (this.KeyData.Button == MainPage.Language.MainMenuItem2 || this.KeyData.Button == MainPage.Language.MainMenuItem3 || this.KeyData.Button == MainPage.Language.MainMenuItem4 || this.KeyData.Button == MainPage.Language.MainMenuItem5 || this.KeyData.Button == MainPage.Language.MainMenuItem6 || this.KeyData.Button == MainPage.Language.S100)
 							{
-								LabelSet.BackGround(label, new Uri("pack://application:,,,/Resources/mouse_down_n.png", UriKind.Absolute), this.Color1);
+								LabelSet.BackGround(label, new Uri("pack://application:,,,/Resources/mouse_up_n.png", UriKind.Absolute), this.Color1);
 							}
 							else if (this.KeyData.Button == MainPage.Language.S85)
 							{
@@ -296,7 +296,7 @@ namespace GLADIUS
 							}
 							else
 							{
-								LabelSet.BackGround(label, new Uri("pack://application:,,,/Resources/mouse_up_n.png", UriKind.Absolute), this.Color1);
+								LabelSet.BackGround(label, new Uri("pack://application:,,,/Resources/keyb_up_n.png", UriKind.Absolute), this.Color1);
 							}
 							label.Margin = new Thickness(15.0, 0.0, 0.0, 0.0);
 							this.MacroList.Children.Add(label);
@@ -993,7 +993,7 @@ namespace GLADIUS
 				}
 				byte[] bytes = Encoding.Unicode.GetBytes(Z.Content.ToString());
 				array[5] = (byte)bytes.Length;
-				byte[] array2 = new byte[42];
+				byte[] array2 = new byte[34];
 				for (int j = 0; j < bytes.Length; j++)
 				{
 					array2[j] = bytes[j];
@@ -1995,7 +1995,7 @@ namespace GLADIUS
 					// matches Msavename: byte 5 is the UTF-16 byte length, and the name starts at
 					// byte 6.
 					File[5] = (byte)bytes.Length;
-					byte[] array = new byte[42];
+					byte[] array = new byte[34];
 					for (int i = 0; i < bytes.Length; i++)
 					{
 						array[i] = bytes[i];

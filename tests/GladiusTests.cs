@@ -1,0 +1,20 @@
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The GLADIUS program (014_GLADIUS/GLADIUS.csproj). Its jobs live in WPF windows, which do not
+    /// run here; what runs is the resource class the windows read their file templates from.
+    /// </summary>
+    public class GladiusTests
+    {
+        // Add/ListProfile create a .pof from Resources.Default and Save accepts only 16546-byte
+        // files; the macro editor's New copies Resources.Macro and Save accepts only 512 bytes.
+        [Fact]
+        public void Resources_hold_the_profile_and_macro_file_templates()
+        {
+            Assert.Equal(16546, GLADIUS.Properties.Resources.Default.Length);
+            Assert.Equal(512, GLADIUS.Properties.Resources.Macro.Length);
+        }
+    }
+}
