@@ -14,6 +14,9 @@ namespace Tests
         public void Resources_hold_the_profile_and_macro_file_templates()
         {
             Assert.Equal(16546, GLADIUS.Properties.Resources.Default.Length);
+            // Default restores the button slots from offset 48 + 23: button 1 must stay a left click
+            // (record 1,1), or the restored profile loses it.
+            Assert.Equal(new byte[] { 1, 1 }, GLADIUS.Properties.Resources.Default[71..73]);
             Assert.Equal(512, GLADIUS.Properties.Resources.Macro.Length);
         }
     }

@@ -51,7 +51,11 @@ namespace GLADIUS
                 Shutdown();
                 return;
             }
-            new AK47(hid, mouse, SystemParameters.WorkArea.Top, SystemParameters.WorkArea.Left, CultureInfo.CurrentUICulture.LCID).Show();
+            // The main window is named here: every Window constructed first (AK47's own popup fields)
+            // would otherwise be MainWindow, and those never-shown windows keep OnLastWindowClose from ending.
+            ShutdownMode = ShutdownMode.OnMainWindowClose;
+            MainWindow = new AK47(hid, mouse, SystemParameters.WorkArea.Top, SystemParameters.WorkArea.Left, CultureInfo.CurrentUICulture.LCID);
+            MainWindow.Show();
         }
     }
 }

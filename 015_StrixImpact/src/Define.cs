@@ -66,7 +66,8 @@ namespace StrixImpact
             public static int[] VIRTUAL_MOUSE_KEY_CODE = new int[] { 1, 2, 3, 4, 5, 6, 7, 8 };
 
             // Modifier-like keys KeyAssignment takes up to three of: shown name, WPF Key name, HID code.
-            // WPF reports Alt as Key "System" (ParserKey then checks SystemKey for LeftAlt/RightAlt).
+            // WPF reports Alt as Key "System" (ParserKey then checks SystemKey for LeftAlt/RightAlt),
+            // and Key.Snapshot as "PrintScreen" (.NET's name for that value).
             public static string[] KEY_NAME_SYSTEM_KEY = new string[]
             {
                 "L-Ctrl", "R-Ctrl", "L-Shift", "R-Shift", "L-Alt", "R-Alt", "L-Win", "R-Win",
@@ -77,7 +78,7 @@ namespace StrixImpact
             {
                 "LeftCtrl", "RightCtrl", "LeftShift", "RightShift", "System", "RightAlt", "LWin", "RWin",
                 "F1", "F2", "F3", "F4", "F5", "F6", "F7", "F8", "F9", "F10", "F11", "F12",
-                "Escape", "Snapshot", "Scroll", "Pause", "Apps"
+                "Escape", "PrintScreen", "Scroll", "Pause", "Apps"
             };
             public static int[] KEY_CODE_SYSTEM_KEY = KEY_NAME_SYSTEM_KEY.Select(s => s == "R-Win" ? 0xE7 : CodeOf(s)).ToArray();
 

@@ -70,29 +70,30 @@ namespace GLADIUS
             MainPage.Functions.SetFeature(new byte[] { 12, 223, 81, 1 }, MainPage.Define.MouseDevice);
             byte[] array3 = MainPage.Functions.GetFeature(12, MainPage.Define.MouseDevice, 9);
             array[111] = array3[4];
-            // Addresses 18 to 21 fill the last four bytes, 16542 to 16545. Addresses 144 to 146
-            // fill offsets 0 to 2.
+            // Address 18 fills byte 16542. As Save writes a profile and savetomouse reads it back,
+            // S (addresses 144 to 146, 0x90-0x92) goes to 16543 to 16545 and BS (addresses 19 to
+            // 21, 0x13-0x15) to offsets 0 to 2.
             MainPage.Functions.SetFeature(new byte[] { 12, 223, 18, 0 }, MainPage.Define.MouseDevice);
             array3 = MainPage.Functions.GetFeature(12, MainPage.Define.MouseDevice, 9);
             array[16542] = array3[4];
             MainPage.Functions.SetFeature(new byte[] { 12, 223, 144, 0 }, MainPage.Define.MouseDevice);
             array3 = MainPage.Functions.GetFeature(12, MainPage.Define.MouseDevice, 9);
-            array[0] = array3[4];
+            array[16543] = array3[4];
             MainPage.Functions.SetFeature(new byte[] { 12, 223, 145, 0 }, MainPage.Define.MouseDevice);
             array3 = MainPage.Functions.GetFeature(12, MainPage.Define.MouseDevice, 9);
-            array[1] = array3[4];
+            array[16544] = array3[4];
             MainPage.Functions.SetFeature(new byte[] { 12, 223, 146, 0 }, MainPage.Define.MouseDevice);
             array3 = MainPage.Functions.GetFeature(12, MainPage.Define.MouseDevice, 9);
-            array[2] = array3[4];
+            array[16545] = array3[4];
             MainPage.Functions.SetFeature(new byte[] { 12, 223, 19, 0 }, MainPage.Define.MouseDevice);
             array3 = MainPage.Functions.GetFeature(12, MainPage.Define.MouseDevice, 9);
-            array[16543] = array3[4];
+            array[0] = array3[4];
             MainPage.Functions.SetFeature(new byte[] { 12, 223, 20, 0 }, MainPage.Define.MouseDevice);
             array3 = MainPage.Functions.GetFeature(12, MainPage.Define.MouseDevice, 9);
-            array[16544] = array3[4];
+            array[1] = array3[4];
             MainPage.Functions.SetFeature(new byte[] { 12, 223, 21, 0 }, MainPage.Define.MouseDevice);
             array3 = MainPage.Functions.GetFeature(12, MainPage.Define.MouseDevice, 9);
-            array[16545] = array3[4];
+            array[2] = array3[4];
             // Each of the eight requests puts a block number from 0 to 7 in its fourth byte. It
             // then waits 250 ms before reading the 517-byte report 4, so the reply belongs to the
             // block just asked for.
