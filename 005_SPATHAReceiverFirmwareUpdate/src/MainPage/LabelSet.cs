@@ -61,7 +61,8 @@ namespace MainPage
                 MessageBox.Show("Error", "Test");
             }
         }
-        internal static void BackGround(Label Control, System.Uri Source)
+        // Labels, and the Buttons (P302) and list items (GLADIUS) that are painted the same way.
+        internal static void BackGround(Control Control, System.Uri Source)
         {
             ImageBrush ControllerLabel = new ImageBrush();
             try
@@ -69,21 +70,6 @@ namespace MainPage
                 ControllerLabel.ImageSource = new BitmapImage(Source);
                 Control.Background = ControllerLabel;
                 ControllerLabel = null;
-            }
-            catch (ArgumentNullException)
-            {
-                MessageBox.Show("Error", "Test");
-            }
-        }
-        // Buttons (P302) and list items (GLADIUS) take their picture the same way as a Label.
-        internal static void BackGround(Control Control, System.Uri Source)
-        {
-            ImageBrush ControllerButton = new ImageBrush();
-            try
-            {
-                ControllerButton.ImageSource = new BitmapImage(Source);
-                Control.Background = ControllerButton;
-                ControllerButton = null;
             }
             catch (ArgumentNullException)
             {
