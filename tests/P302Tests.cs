@@ -4,7 +4,7 @@ namespace Tests
 {
     /// <summary>
     /// 012 P302 page. The page and its dialogs are WPF types, which do not load here; what runs is
-    /// the resource class the page reads (a missing .resx made creating the page throw).
+    /// the resource class the page reads (without it, creating the page throws).
     /// </summary>
     public class P302Tests
     {

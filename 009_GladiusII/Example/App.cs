@@ -4,7 +4,7 @@ using System.Windows;
 namespace GladiusIIExample
 {
     /// <summary>
-    /// The host's part: a window showing the Gladius II page. The suite's lighting sync is given as
+    /// The host's part: a window showing GladiusII.MainPage. The suite's lighting sync is given as
     /// "-sync effect r g b" (effect 1 static, 2 breathing, 3 colour cycle).
     /// </summary>
     public class App : Application

@@ -733,8 +733,8 @@ namespace GladiusII
                 int KeyIniCode = 0;
                 int KeyCode = 0;
 
-                // 將原本的按鍵Reset: once, before any button is written. ResetKeyChange resets all
-                // nine buttons, so inside the loop it undid the buttons saved before it.
+                // 將原本的按鍵Reset: once, before any button is written, since ResetKeyChange
+                // resets all nine buttons.
                 for (int i = 0; i < keyAssignment.Length; i++)
                 {
                     if (keyAssignment[i].CbFunction.SelectedIndex == (int)OPTION_FUNCTIONS.MACRO || keyAssignment[i].CbFunction.SelectedIndex == (int)OPTION_FUNCTIONS.WINDOWS_SHORTCUTS)

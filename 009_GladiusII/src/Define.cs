@@ -3,7 +3,7 @@ using System;
 namespace GladiusII
 {
     /// <summary>
-    /// Key tables of the Gladius II pages. The first nine entries of MOUSE_KEY_CODE are the
+    /// Key tables of the 009 pages. The first nine entries of MOUSE_KEY_CODE are the
     /// buttons' own codes in button order 1 to 9 (the codes ResetKeyChange restores); the keyboard
     /// tables are the ones of ClaymoreAgent.KeyTable where the data is the same.
     /// </summary>

@@ -11,7 +11,7 @@ using StrixImpact;
 namespace GladiusII
 {
     /// <summary>
-    /// The page a host shows for the Gladius II: the profile list (LvProfile), the Buttons,
+    /// The page a host shows for this mouse: the profile list (LvProfile), the Buttons,
     /// Performance, Lighting and Calibration tabs in one canvas, the LinkProgram and Animation
     /// panels above them, and the firmware check on the first showing.
     /// </summary>
@@ -108,7 +108,7 @@ namespace GladiusII
         /// <summary>
         /// Offers the firmware update unless one runs, the skip box of Update_Warning turned the
         /// check off, no update package (Upgrade_GladiusII, read by the update tool) is here, or no
-        /// Gladius II is connected. Update runs the update tool from this folder.
+        /// such mouse is connected. Update runs the update tool from this folder.
         /// </summary>
         private void CheckFirmware()
         {

@@ -11,8 +11,6 @@ namespace Macro
     {
         public static string[] GetKeyData(byte Data)
         {
-            ushort Langth;
-            Langth = GetSystemDefaultLangID();
             System.Windows.Forms.InputLanguageCollection ILC;
             ILC = System.Windows.Forms.InputLanguage.InstalledInputLanguages;
             LanguageSelect(System.Windows.Forms.InputLanguage.CurrentInputLanguage.Handle);

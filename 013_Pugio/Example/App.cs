@@ -3,7 +3,7 @@ using System.Windows;
 
 namespace PugioExample
 {
-    /// <summary>The host's part: a window showing the Pugio page.</summary>
+    /// <summary>The host's part: a window showing Pugio.MainPage.</summary>
     public class App : Application
     {
         [STAThread]

@@ -3,7 +3,7 @@ using System;
 namespace Pugio
 {
     /// <summary>
-    /// Key tables of the Pugio Buttons page. MOUSE_KEY_CODE[0..9] are the ten buttons' own codes in
+    /// Key tables of the 013 Buttons page. MOUSE_KEY_CODE[0..9] are the ten buttons' own codes in
     /// button order (the codes ResetKeyChange restores; buttons 9 and 10 are the right-side
     /// backward/forward pair); [11] is sent for a keyboard assignment. The shared KeyAssignment
     /// panel lists GladiusII's mouse functions, so MOUSE_KEY_CODE_ITEAM is that list's codes, and the

@@ -6,8 +6,8 @@ using System.Windows.Controls;
 namespace Pugio
 {
     /// <summary>
-    /// The page a host shows for the Pugio: it holds the Buttons page and the language code the
-    /// Pugio texts are looked up with.
+    /// The page a host shows for this mouse: it holds the Buttons page and the language code its
+    /// texts are looked up with.
     /// </summary>
     public partial class MainPage : UserControl
     {

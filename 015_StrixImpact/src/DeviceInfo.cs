@@ -550,7 +550,7 @@ namespace StrixImpact
         public int iDPI2;
         public int iScrollUp;
         public int iScrollDown;
-        // The Pugio's two extra side buttons.
+        // Two more side buttons, read by 013's Buttons page.
         public int ibutton6;
         public int ibutton7;
 

@@ -1,6 +1,5 @@
 // Version-text helpers of Interface's firmware checks.
 using System;
-using System.Text;
 
 namespace StrixImpact
 {
@@ -29,10 +28,7 @@ namespace StrixImpact
         // { 0x00, 0x01, 0x05 } -> "000105".
         public string BytesToString(byte[] bytes)
         {
-            StringBuilder sb = new StringBuilder();
-            foreach (byte b in bytes)
-                sb.Append(b.ToString("X2"));
-            return sb.ToString();
+            return Convert.ToHexString(bytes);
         }
     }
 }

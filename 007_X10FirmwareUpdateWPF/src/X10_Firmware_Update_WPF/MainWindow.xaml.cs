@@ -341,7 +341,7 @@ namespace X10_Firmware_Update_WPF
                     }
                     OutputReport[3] = Convert.ToByte(checkSum);
 
-                    // Blocks are written to the handle in Device[6], while status is read back
+                    // Blocks are written to the path in Device[6], while status is read back
                     // from Device[0] after each block.
                     if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {

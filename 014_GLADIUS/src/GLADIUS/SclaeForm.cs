@@ -11,12 +11,19 @@ namespace MainPage
     /// </summary>
     static class SclaeForm
     {
+        // The system scale, read once: each read makes (and drops) a native window.
+        private static Matrix? m_scale;
+
         internal static Matrix Scale()
         {
-            using (HwndSource source = new HwndSource(new HwndSourceParameters()))
+            if (m_scale == null)
             {
-                return source.CompositionTarget.TransformToDevice;
+                using (HwndSource source = new HwndSource(new HwndSourceParameters()))
+                {
+                    m_scale = source.CompositionTarget.TransformToDevice;
+                }
             }
+            return m_scale.Value;
         }
 
         internal static void ScaleWindow(Window window)
