@@ -86,6 +86,17 @@ namespace Tests
         }
 
         [Fact]
+        public void RecordMacroDropsAFrameOfTwoMouseButtonsAtOnce()
+        {
+            M.initKeyDatax();
+            M.MacroCount = 1;
+            M.Macrox both = M.RecordMacro(MouseFrame(1 | 4, 0));
+            M.StopRecord();
+            Assert.Null(both.No);
+            Assert.Equal(1, M.MacroCount);
+        }
+
+        [Fact]
         public void KeyTablesAreGridsWithANameExactlyWhereAKeyCodeIs()
         {
             var fields = typeof(Macro.KeyTable).GetFields(BindingFlags.Static | BindingFlags.NonPublic);

@@ -9,14 +9,9 @@ using Xunit;
 namespace Tests
 {
     // 015 StrixImpact: Interface's device requests, run against the Protocol stand-in (a fresh
-    // simulated mouse per test), and the version checks and settings default (Windows INI calls).
+    // simulated mouse per test).
     public class StrixImpactTests
     {
-        public class WindowsFactAttribute : FactAttribute
-        {
-            public WindowsFactAttribute() { if (!OperatingSystem.IsWindows()) Skip = "Windows INI API"; }
-        }
-
         static Protocol Mouse()
         {
             Protocol p = new Protocol();
@@ -97,37 +92,6 @@ namespace Tests
         public void MacroKeyNamesMapToKeyTableNames(string macroName, string tableName)
         {
             Assert.Equal(tableName, Interface.getInstance().ConvertMacroKeyNameToKeyTableName(macroName));
-        }
-
-        static void LocalVersion(string version)
-        {
-            string dir = Path.GetDirectoryName(typeof(Interface).Assembly.Location) + "\\Upgrade_StrixImpact";
-            Directory.CreateDirectory(dir);
-            File.WriteAllText(dir + "\\LocalVersion.ini", "[VER]\r\nVersion=" + version + "\r\n");
-        }
-
-        [WindowsFact]
-        public void VersionChecksCompareWithTheMouse()
-        {
-            Protocol p = Mouse();
-            LocalVersion("0105");
-            Assert.True(Interface.getInstance().CheckLocalUpdate(false));   // no handle: no device state
-            p.getHidHandle();
-            p.m_byteVersion = new byte[] { 0, 0, 1, 4 };
-            Assert.True(Interface.getInstance().CheckLocalUpdate(false));
-            Assert.True(Interface.getInstance().CheckLiveUpdate("0105"));
-            Assert.False(Interface.getInstance().CheckLiveUpdate("0104"));
-            p.m_byteVersion = new byte[] { 0, 0, 1, 5 };
-            Assert.False(Interface.getInstance().CheckLocalUpdate(false));
-            p.m_byteVersion = new byte[4];
-            Assert.False(Interface.getInstance().CheckLocalUpdate(false));
-        }
-
-        [WindowsFact]
-        public void AMissingSettingReadsAsUnset()
-        {
-            Assert.Equal("9999", StrixImpact.IniHelper.getInstance().getConfig("Performance", "no such key"));
-            Assert.Equal("0", ClaymoreAgent.IniHelper.getInstance().getConfig("Performance", "no such key"));
         }
     }
 

@@ -17,7 +17,7 @@ using System.Threading;
 
 namespace ClaymoreAgent
 {
-    class FanSpeedControl
+    public class FanSpeedControl
     {
         [DllImport("shell32.dll")]
         public static extern int ShellExecute(IntPtr hwnd, System.Text.StringBuilder lpszOp, System.Text.StringBuilder lpszFile, System.Text.StringBuilder lpszParams, System.Text.StringBuilder lpszDir, int FsShowCmd);

@@ -966,7 +966,7 @@ namespace Macro
                     break;
             }
 
-            return new string[4];
+            return new string[4] { "", "", "", "" };
         }
 
 
