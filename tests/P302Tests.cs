@@ -1,19 +1,39 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
     /// 012 P302 page. The page and its dialogs are WPF types, which do not load here; what runs is
-    /// the resource class the page reads (without it, creating the page throws).
+    /// the page's XAML read as text.
     /// </summary>
     public class P302Tests
     {
-        // Default copies the tab's bytes of profile 1-3 (block offsets 0-128 of 256-byte blocks)
-        // from Resources.EEPROM, and showing the page re-copies block 0 from it.
+        // Showing the page and ChangeLanguage run Lan.Language.SetText over it, which reads
+        // Content.ToString() of every RadioButton and ListBoxItem with no null check: one without a
+        // Content stops the page before the memory read.
         [Fact]
-        public void Default_image_covers_block_0_and_the_three_profile_blocks()
+        public void Every_radio_button_and_list_item_of_the_page_has_a_Content()
         {
-            Assert.True(P302.Properties.Resources.EEPROM.Length >= 4 * 256);
+            string dir = AppContext.BaseDirectory;
+            while (dir != null && !File.Exists(Path.Combine(dir, "GamingGear.sln")))
+                dir = Path.GetDirectoryName(dir);
+            Assert.NotNull(dir);
+            XDocument page = XDocument.Load(Path.Combine(dir, "012_P302", "src", "P302.xaml"));
+            var items = page.Descendants()
+                .Where(e => e.Name.LocalName == "RadioButton" || e.Name.LocalName == "ListBoxItem").ToList();
+            Assert.NotEmpty(items);
+            foreach (XElement item in items)
+            {
+                string name = (string)item.Attribute(XName.Get("Name", "http://schemas.microsoft.com/winfx/2006/xaml"));
+                bool hasContent = item.Attribute("Content") != null
+                    || item.Nodes().Any(n => n is XText t ? t.Value.Trim() != ""
+                        : n is XElement c && (!c.Name.LocalName.Contains('.') || c.Name.LocalName.EndsWith(".Content")));
+                Assert.True(hasContent, name + " has no Content");
+            }
         }
     }
 }

@@ -684,7 +684,7 @@ namespace P302
                 || BTN.Name == "SideSB1" || BTN.Name == "SideSB2" || BTN.Name == "SideSB3" || BTN.Name == "SideSB4")
             {
                 //若回傳 true，表示沒有其他左鍵，不可修改此按鍵
-                if (CheckLeftButton(BTN.Content.ToString(), BTN.Name)) return;
+                if (CheckLeftButton(Convert.ToString(BTN.Content), BTN.Name)) return;
                 byte Number = 0;
                 string func = "";
                 byte DeviceID = 0;
