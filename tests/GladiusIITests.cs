@@ -6,7 +6,8 @@ namespace Tests
 {
     using KeyTable = GladiusII.Define.KeyTable;
 
-    // 009 GladiusII: what runs without WPF — SendInput's record layout and the keyboard key tables.
+    // 009 GladiusII: what runs without WPF — SendInput's record layout, the keyboard key tables and
+    // the calibration overlay's XAML, read as text.
     public class GladiusIITests
     {
         [Fact]
@@ -36,6 +37,14 @@ namespace Tests
             }
             Assert.True(KeyTable.KEY_NAME_SYSTEM_KEY.Length >= 25 && KeyTable.KEY_NAME_SYSTEM_KEY_S.Length >= 25);
             Assert.True(KeyTable.KEY_NAME_COMBINE_KEY_NORMAL.Length >= 79 && KeyTable.KEY_NAME_COMBINE_KEY_NORMAL_S.Length >= 79);
+        }
+
+        // The calibration overlay lies over the profile list; only ShowAnimation shows it.
+        [Fact]
+        public void TheCalibrationOverlayStartsHidden()
+        {
+            var page = StrixImpactTests.Xaml(System.IO.Path.Combine("009_GladiusII", "src", "Animation.xaml"));
+            Assert.Equal("Hidden", StrixImpactTests.VisibilityOf(page, "CvMain"));
         }
 
         [Fact]

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -18,11 +17,7 @@ namespace Tests
         [Fact]
         public void Every_radio_button_and_list_item_of_the_page_has_a_Content()
         {
-            string dir = AppContext.BaseDirectory;
-            while (dir != null && !File.Exists(Path.Combine(dir, "GamingGear.sln")))
-                dir = Path.GetDirectoryName(dir);
-            Assert.NotNull(dir);
-            XDocument page = XDocument.Load(Path.Combine(dir, "012_P302", "src", "P302.xaml"));
+            XDocument page = StrixImpactTests.Xaml(Path.Combine("012_P302", "src", "P302.xaml"));
             var items = page.Descendants()
                 .Where(e => e.Name.LocalName == "RadioButton" || e.Name.LocalName == "ListBoxItem").ToList();
             Assert.NotEmpty(items);

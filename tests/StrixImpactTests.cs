@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Xml.Linq;
 using Claymore;
 using StrixImpact;
 using Xunit;
@@ -9,7 +10,7 @@ using Xunit;
 namespace Tests
 {
     // 015 StrixImpact: Interface's device requests, run against the Protocol stand-in (a fresh
-    // simulated mouse per test).
+    // simulated mouse per test), the key names ParserKey matches, and the pages' XAML read as text.
     public class StrixImpactTests
     {
         static Protocol Mouse()
@@ -92,6 +93,71 @@ namespace Tests
         public void MacroKeyNamesMapToKeyTableNames(string macroName, string tableName)
         {
             Assert.Equal(tableName, Interface.getInstance().ConvertMacroKeyNameToKeyTableName(macroName));
+        }
+
+        // ParserKey matches Key.ToString() (or SystemKey's) against the first 25 system keys, then
+        // the first 79 normal keys. Of a key WPF gives two names, ToString returns one (by the Key
+        // enum's order in WindowsBase): an entry under the other, or a second entry of a name,
+        // never matches.
+        [Fact]
+        public void EveryNormalKeyParserKeyReadsCanMatchAKeyPress()
+        {
+            string[] neverGiven = { "Return", "CapsLock", "Oem4", "OemCloseBrackets", "OemPipe", "OemSemicolon",
+                "Oem7", "OemTilde", "Oem2", "PageUp", "PageDown", "Snapshot" };
+            string[] system = Define.KeyTable.KEY_NAME_SYSTEM_KEY_S.Take(25).ToArray();
+            string[] normal = Define.KeyTable.KEY_NAME_COMBINE_KEY_NORMAL_S.Take(79).ToArray();
+            Assert.Equal(79, normal.Length);
+            Assert.Equal(25 + 79, system.Concat(normal).Distinct().Count());
+            Assert.Empty(system.Concat(normal).Intersect(neverGiven));
+            Assert.True(Define.KeyTable.KEY_NAME_COMBINE_KEY_NORMAL.Length >= 79);
+            foreach (string key in new[] { "NumPad6", "NumPad9", "Multiply", "Add", "Subtract", "Decimal", "Divide" })
+                Assert.Contains(key, normal);
+        }
+
+        internal static XDocument Xaml(string path)
+        {
+            string dir = AppContext.BaseDirectory;
+            while (dir != null && !File.Exists(Path.Combine(dir, "GamingGear.sln")))
+                dir = Path.GetDirectoryName(dir);
+            Assert.NotNull(dir);
+            return XDocument.Load(Path.Combine(dir, path));
+        }
+
+        static string Name(XElement e)
+        {
+            return (string)e.Attribute(XName.Get("Name", "http://schemas.microsoft.com/winfx/2006/xaml"));
+        }
+
+        internal static string VisibilityOf(XDocument page, string name)
+        {
+            return (string)page.Descendants().Single(e => Name(e) == name).Attribute("Visibility");
+        }
+
+        // The pages' Canvases place their children by Canvas.Left/Top (0 when unset). No two may
+        // share a spot, but for the panels the code shows one at a time in CvStatic's and CvLogo's
+        // place, and overlays that start hidden.
+        [Theory]
+        [InlineData("MainPage.xaml")]
+        [InlineData("Lighting.xaml")]
+        public void NoTwoChildrenOfAPageCanvasShareASpot(string file)
+        {
+            string[] inPlaceOfAnother = { "CvBreathing", "CvColorCycle", "CvReactive", "CvDpi" };
+            XDocument page = Xaml(Path.Combine("015_StrixImpact", "src", file));
+            foreach (XElement canvas in page.Descendants().Where(e => e.Name.LocalName == "Canvas"))
+            {
+                var spots = canvas.Elements()
+                    .Where(e => e.Attribute("Visibility") == null && !inPlaceOfAnother.Contains(Name(e)))
+                    .Select(e => ((string)e.Attribute("Canvas.Left") ?? "0") + "," + ((string)e.Attribute("Canvas.Top") ?? "0"))
+                    .ToList();
+                Assert.Equal(spots.Count, spots.Distinct().Count());
+            }
+        }
+
+        // The sync overlay covers the pages; only setSyncMask(true) shows it.
+        [Fact]
+        public void TheSyncOverlayStartsHidden()
+        {
+            Assert.Equal("Hidden", VisibilityOf(Xaml(Path.Combine("015_StrixImpact", "src", "MainPage.xaml")), "CvSyncmask"));
         }
     }
 

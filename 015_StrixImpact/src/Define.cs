@@ -82,30 +82,33 @@ namespace StrixImpact
             };
             public static int[] KEY_CODE_SYSTEM_KEY = KEY_NAME_SYSTEM_KEY.Select(s => s == "R-Win" ? 0xE7 : CodeOf(s)).ToArray();
 
-            // The one normal key of a combination. Keys with two WPF names (Return/Enter, ...) are
-            // listed under both.
+            // The one normal key of a combination; ParserKey reads the first 79. Each entry is the
+            // one name Key.ToString() gives a key (Enter, not Return; Capital, not CapsLock; Prior
+            // and Next for PageUp and PageDown), so every entry can match. Clear is Num 5 with
+            // NumLock off.
             public static string[] KEY_NAME_COMBINE_KEY_NORMAL = new string[]
             {
                 "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M",
                 "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z",
                 "1", "2", "3", "4", "5", "6", "7", "8", "9", "0",
-                "Enter", "Enter", "Backspace", "Tab", "Space", "CapsLock", "CapsLock",
-                "-", "=", "[", "[", "]", "]", "\\", "\\", ";", ";", "'", "'", "`", "`", ",", ".", "/", "/",
-                "Insert", "Delete", "Home", "End", "PageUp", "PageUp", "PageDown", "PageDown",
+                "Enter", "Backspace", "Tab", "Space", "CapsLock",
+                "-", "=", "[", "]", "\\", ";", "'", "`", ",", ".", "/",
+                "Insert", "Delete", "Home", "End", "PageUp", "PageDown",
                 "Left Arrow", "Up Arrow", "Right Arrow", "Down Arrow",
-                "Num 0", "Num 1", "Num 2", "Num 3", "Num 4", "Num 5"
+                "Num 0", "Num 1", "Num 2", "Num 3", "Num 4", "Num 5", "Num 6", "Num 7", "Num 8", "Num 9",
+                "Num *", "Num +", "Num -", "Num .", "Num /", "Num Lock", "Num 5"
             };
             public static string[] KEY_NAME_COMBINE_KEY_NORMAL_S = new string[]
             {
                 "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M",
                 "N", "O", "P", "Q", "R", "S", "T", "U", "V", "W", "X", "Y", "Z",
                 "D1", "D2", "D3", "D4", "D5", "D6", "D7", "D8", "D9", "D0",
-                "Return", "Enter", "Back", "Tab", "Space", "Capital", "CapsLock",
-                "OemMinus", "OemPlus", "OemOpenBrackets", "Oem4", "Oem6", "OemCloseBrackets", "Oem5", "OemPipe",
-                "Oem1", "OemSemicolon", "OemQuotes", "Oem7", "Oem3", "OemTilde", "OemComma", "OemPeriod", "OemQuestion", "Oem2",
-                "Insert", "Delete", "Home", "End", "PageUp", "Prior", "PageDown", "Next",
+                "Enter", "Back", "Tab", "Space", "Capital",
+                "OemMinus", "OemPlus", "OemOpenBrackets", "Oem6", "Oem5", "Oem1", "OemQuotes", "Oem3", "OemComma", "OemPeriod", "OemQuestion",
+                "Insert", "Delete", "Home", "End", "Prior", "Next",
                 "Left", "Up", "Right", "Down",
-                "NumPad0", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5"
+                "NumPad0", "NumPad1", "NumPad2", "NumPad3", "NumPad4", "NumPad5", "NumPad6", "NumPad7", "NumPad8", "NumPad9",
+                "Multiply", "Add", "Subtract", "Decimal", "Divide", "NumLock", "Clear"
             };
             public static int[] KEY_CODE_COMBINE_KEY_NORMAL = KEY_NAME_COMBINE_KEY_NORMAL.Select(CodeOf).ToArray();
 

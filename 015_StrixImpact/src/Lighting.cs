@@ -26,10 +26,11 @@ namespace StrixImpact
         public static extern void OutputDebugString(string message);
 
         /// <summary>
-        /// The index in this array is the effect number. LvEffect.SelectedIndex, the INI "Effect"
-        /// key and the load/save branches all use it, so the order must stay Static=0, Breathing=1,
-        /// Color Cycle=2, Reactive=3. Each entry is also the key for the MultiLang lookup in
-        /// CreateEffectList.
+        /// The index in this array is the effect's list index. LvEffect.SelectedIndex and the
+        /// load/save branches use it, so the order must stay Static=0, Breathing=1, Color Cycle=2,
+        /// Reactive=3. The INI "Effect" key holds the mouse's number of the effect, the one sent to
+        /// it and given to SyncEffectStart: the list index, except Reactive, which is 4. Each entry
+        /// is also the key for the MultiLang lookup in CreateEffectList.
         /// </summary>
         public static string[] EFFECT = new string[] {
             "Static",
@@ -143,8 +144,6 @@ namespace StrixImpact
                 // Convert.ToByte(string) throws OverflowException for values outside 0 to 255;
                 // "9999" is already excluded by the check.
                 effectModedata.byteSelectedEffect = Convert.ToByte(strEffect);
-                // Reactive is stored as its list index 3 but goes to the device as 4 (SaveEffect).
-                if (effectModedata.byteSelectedEffect == 3) effectModedata.byteSelectedEffect = 4;
             }
 
             String strBrightness = IniHelper.getInstance().getConfig("Lighting", "Brightness");
@@ -173,7 +172,7 @@ namespace StrixImpact
                 effectModedata.byteColorB = Convert.ToByte(strColorB);
                 // The effect number is passed both here and in byteSelectedEffect, and both come
                 // from the same INI text.
-                Interface.getInstance().setEffect(effectModedata.byteSelectedEffect, effectModedata);
+                Interface.getInstance().setEffect(Convert.ToByte(strEffect), effectModedata);
 
             }
         }
@@ -217,8 +216,11 @@ namespace StrixImpact
             if (strEffect != "9999")
             {
                 // Setting SelectedIndex raises Effect_SelectionChanged, which shows the matching
-                // panel and enables Save. A value outside 0 to 3 leaves all four panels hidden.
-                LvEffect.SelectedIndex = iEffect;
+                // panel and enables Save. The INI holds the mouse's number: its 4 is Reactive, list
+                // entry 3, and its 3 is no entry of the list, so nothing is selected for it.
+                if (iEffect == 4) LvEffect.SelectedIndex = 3;
+                else if (iEffect == 3) LvEffect.SelectedIndex = -1;
+                else LvEffect.SelectedIndex = iEffect;
             }
 
             // Brightness and the colors are parsed whether or not the effect is set, so all four
@@ -291,7 +293,7 @@ namespace StrixImpact
                         default: { RBtnColorCycleBrightness_100.IsChecked = true; break; }
                     }
                 }
-                else if (iEffect == 3)
+                else if (iEffect == 4)
                 {
                     UcReactiveColorR.setValue(iColorR);
                     UcReactiveColorG.setValue(iColorG);
@@ -444,7 +446,8 @@ namespace StrixImpact
             MainPage.getInstance().setSyncMask(true);
 
             // The INI is updated directly, so the next time the page is shown, LoadConfigData
-            // shows this synced effect.
+            // shows this synced effect. The caller numbers effects as the mouse does, as the INI
+            // holds them (Reactive 4).
             IniHelper.getInstance().setConfig("Lighting", "Effect", iEffect.ToString());
 
             EffectModeData effectModedata = null;
@@ -467,8 +470,7 @@ namespace StrixImpact
 
             effectModedata.byteSelectedEffect = Convert.ToByte(iEffect);
             
-            // The effect goes out as the caller's number unchanged; it is not mapped the way
-            // SaveEffect maps Reactive.
+            // The effect goes out as the caller's number unchanged, the number stored above.
             Interface.getInstance().setEffect(iEffect, effectModedata);
         }
 
@@ -491,9 +493,10 @@ namespace StrixImpact
             }
             else
             {
-                // The list index is stored as is. If nothing is selected, -1 is stored and no
-                // branch below runs, so nothing is sent.
-                IniHelper.getInstance().setConfig("Lighting", "Effect", LvEffect.SelectedIndex.ToString());
+                // The mouse's number of the effect is stored: the list index, but 4 for Reactive.
+                // If nothing is selected, -1 is stored and no branch below runs, so nothing is
+                // sent.
+                IniHelper.getInstance().setConfig("Lighting", "Effect", (LvEffect.SelectedIndex == 3 ? 4 : LvEffect.SelectedIndex).ToString());
 
                 EffectModeData effectModedata = null;
 
@@ -669,8 +672,8 @@ namespace StrixImpact
                     IniHelper.getInstance().setConfig("Lighting", "ColorG", UcReactiveColorG.getValue().ToString());
                     IniHelper.getInstance().setConfig("Lighting", "ColorB", UcReactiveColorB.getValue().ToString());
 
-                    // Reactive is sent to the device as effect 4, while the INI "Effect" key
-                    // written above holds its list index, 3.
+                    // Reactive is sent to the device as effect 4, the number written to the INI
+                    // "Effect" key above.
                     effectModedata.byteSelectedEffect = Convert.ToByte(4);
                     Interface.getInstance().setEffect(4, effectModedata);
                 }
