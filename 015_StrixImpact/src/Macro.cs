@@ -301,8 +301,6 @@ namespace StrixImpact
                 // the newest thread.
                 m_bStop = false;
                 m_tdMacro = new Thread(new ParameterizedThreadStart(MacroThread));
-                // A macro that repeats without end must not keep its host running once it closes.
-                m_tdMacro.IsBackground = true;
                 m_tdMacro.Start(index);
             }
         }
