@@ -23,11 +23,10 @@ namespace Tests
             Assert.NotEmpty(items);
             foreach (XElement item in items)
             {
-                string name = (string)item.Attribute(XName.Get("Name", "http://schemas.microsoft.com/winfx/2006/xaml"));
                 bool hasContent = item.Attribute("Content") != null
                     || item.Nodes().Any(n => n is XText t ? t.Value.Trim() != ""
                         : n is XElement c && (!c.Name.LocalName.Contains('.') || c.Name.LocalName.EndsWith(".Content")));
-                Assert.True(hasContent, name + " has no Content");
+                Assert.True(hasContent, StrixImpactTests.Name(item) + " has no Content");
             }
         }
     }

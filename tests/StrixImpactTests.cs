@@ -123,7 +123,7 @@ namespace Tests
             return XDocument.Load(Path.Combine(dir, path));
         }
 
-        static string Name(XElement e)
+        internal static string Name(XElement e)
         {
             return (string)e.Attribute(XName.Get("Name", "http://schemas.microsoft.com/winfx/2006/xaml"));
         }
