@@ -618,6 +618,8 @@ namespace Gladius_II_FW_Update_Tool
                 }
             }
 
+            sr.Close();
+
             string[] strDatas = strData.ToArray();
 
             return strDatas;
