@@ -47,6 +47,7 @@ namespace ClaymoreAgent
         private static string m_strDllDir = string.Empty;
         private static Thread m_thread         = null;
         private static int iFuncId  = 0;
+        private static readonly object m_lock = new object();
         private static FanSpeedControl m_instance = null;
         private const int START = 1;
         private const int CLEAN = 2;
@@ -111,14 +112,12 @@ namespace ClaymoreAgent
 
         public void AccelerateFan()
         {
-            iFuncId = ACCELERATE;
-            m_thread = new Thread(new ThreadStart(ThreadProc));
+            m_thread = new Thread(() => { lock (m_lock) { iFuncId = ACCELERATE; ThreadProc(); } });
             m_thread.Start();
         }
         public void DecelerateFan()
         {
-            iFuncId = DECELERATE;
-            m_thread = new Thread(new ThreadStart(ThreadProc));
+            m_thread = new Thread(() => { lock (m_lock) { iFuncId = DECELERATE; ThreadProc(); } });
             m_thread.Start();
         }
 
@@ -183,7 +182,7 @@ namespace ClaymoreAgent
                 // Save Fan Setting
                 IniHelper.getInstance().setProfile("Customize", "Fan Speed", iSpeedIndex.ToString());
             }
-            catch( Exception ex ){}
+            catch( Exception ex ){ Log.getInstance().WriteLog("FanSpeedControl", ex.Message); }
         }
     }
 }
