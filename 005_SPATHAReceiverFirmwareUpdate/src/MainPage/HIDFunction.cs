@@ -191,7 +191,7 @@ namespace MainPage
                         DeviceVID.RemoveAt(j);
                         DevicePID.RemoveAt(j);
                         DeviceSN.RemoveAt(j);
-                        if (TemptArry3.Count != 0)
+                        if (j < TemptArry3.Count)
                         {
                             TemptArry3.RemoveAt(j);
                         }
