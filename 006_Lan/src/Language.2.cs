@@ -13,19 +13,28 @@ namespace Lan
                 Lan = GetSystemDefaultLangID();
                
                  Regkey = Registry.CurrentUser;
-                Regkey = Regkey.OpenSubKey("Software", true);
-                Regkey = Regkey.CreateSubKey("BRIVERIA");
+                RegistryKey Parent = Regkey.OpenSubKey("Software", true);
+                Regkey = Parent.CreateSubKey("BRIVERIA");
+                Parent.Close();
+                Regkey.Close();
 
 
                 Regkey = Registry.CurrentUser;
-                Regkey = Regkey.OpenSubKey("Software", true);
-                Regkey = Regkey.OpenSubKey("BRIVERIA", true);
-                Regkey = Regkey.CreateSubKey("ROG Armoury");
+                Parent = Regkey.OpenSubKey("Software", true);
+                Regkey = Parent.OpenSubKey("BRIVERIA", true);
+                Parent.Close();
+                Parent = Regkey;
+                Regkey = Parent.CreateSubKey("ROG Armoury");
+                Parent.Close();
+                Regkey.Close();
 
                 Regkey = Registry.CurrentUser;
-                Regkey = Regkey.OpenSubKey("Software", true);
-                Regkey = Regkey.OpenSubKey("BRIVERIA", true);
-                Regkey = Regkey.OpenSubKey("ROG Armoury", true);
+                Parent = Regkey.OpenSubKey("Software", true);
+                Regkey = Parent.OpenSubKey("BRIVERIA", true);
+                Parent.Close();
+                Parent = Regkey;
+                Regkey = Parent.OpenSubKey("ROG Armoury", true);
+                Parent.Close();
                 try
                 {
                     if (Regkey.GetValue("Language") == null)
@@ -961,13 +970,13 @@ namespace Lan
                     Text181 = "Media Player";
                     Text182 = "Play";
                     Text183 = "Arrêt";
-                    Text184 = "Réglez l'accélération ou la décélération pour augmenter ou baisser la valeur DPI de votre souris lorsque la vitesse de cette dernière atteint la valeur limite.";
-                    Text185 = "La fréquence  de scrutation correspond aux intervalles auxquels l'ordinateur récupère les données de votre souris. Un intervalle élevé peut améliorer la précision mais consomme plus de ressources.";
-                    Text186 = "Une mise à jour est disponible pour votre dispositif.";
+                    Text184 = "La valeur DPI (Dots Per Inch - Point par Pouce en français) représente une unité de précision communément utilisée pour définir la résolution d'une souris.";
+                    Text185 = "La fonction Angle Snapping altère de manière subtile la saisie de la souris afin de garder vos lignes droites.";
+                    Text186 = "La fréquence  de scrutation correspond aux intervalles auxquels l'ordinateur récupère les données de votre souris. Un intervalle élevé peut améliorer la précision mais consomme plus de ressources.";
                     Text187 = "LIGHTING EFFECTS";
                     Text188 = "LIGHTING SWITCH";
                     Text189 = "Surface List";
-                    Text190 = "La fonction Angle Snapping altère de manière subtile la saisie de la souris afin de garder vos lignes droites.";
+                    Text190 = "Réglez l'accélération ou la décélération pour augmenter ou baisser la valeur DPI de votre souris lorsque la vitesse de cette dernière atteint la valeur limite.";
                     Text191 = "Disable load on startup";
                     Text192 = "Enable load on startup";
                     Text193 = "Avertissement";
@@ -1243,13 +1252,13 @@ namespace Lan
                     Text181 = "Media Player";
                     Text182 = "Wiedergabe";
                     Text183 = "Stopp";
-                    Text184 = "Passen Sie Beschleunigung/ Verlangsamung zum Erhöhen/ Verringern des DPI-Wertes Ihrer Maus an, wenn die Geschwindigkeit des Maussensors die Schwellwerte erreicht.";
-                    Text185 = "Die Pollingrate meint, wie häufig die Maus Informationen an den Computer sendet. Eine hohe Pollingrate kann die Präzision verbessern, erfordert jedoch mehr CPU-Ressourcen.";
-                    Text186 = "Ihr Gerät erfordert eine Firmware-Aktualisierung";
+                    Text184 = "DPI (Punkte/Zoll) meint, um wie viele Punkte sich der Zeiger am Bildschirm bewegt, wenn sich der Maussensor um ein Zoll auf dem Mauspad bewegt.";
+                    Text185 = "Winkeleinrastung ändert geschickt Ihre Mauseingabe, damit Ihre Linien gerade bleiben.";
+                    Text186 = "Die Pollingrate meint, wie häufig die Maus Informationen an den Computer sendet. Eine hohe Pollingrate kann die Präzision verbessern, erfordert jedoch mehr CPU-Ressourcen.";
                     Text187 = "LIGHTING EFFECTS";
                     Text188 = "LIGHTING SWITCH";
                     Text189 = "Surface List";
-                    Text190 = "Winkeleinrastung ändert geschickt Ihre Mauseingabe, damit Ihre Linien gerade bleiben.";
+                    Text190 = "Passen Sie Beschleunigung/ Verlangsamung zum Erhöhen/ Verringern des DPI-Wertes Ihrer Maus an, wenn die Geschwindigkeit des Maussensors die Schwellwerte erreicht.";
                     Text191 = "Disable load on startup";
                     Text192 = "Enable load on startup";
                     Text193 = "Warnung";
@@ -1522,13 +1531,13 @@ namespace Lan
                     Text181 = "Media Player";
                     Text182 = "Riproduci";
                     Text183 = "Stop";
-                    Text184 = "Regolate l'accelerazione/decelerazione per aumentare/diminuire i DPI del mouse quando il sensore di velocità del mouse raggiunge il valore di soglia.";
-                    Text185 = "La frequenza di polling indica la frequenza con la quale il mouse invia informazioni al computer. Una frequenza più elevata migliora la precisione del mouse ma richiede più risorse alla CPU.";
-                    Text186 = "Il dispositivo ha bisogno di un aggiornamento del firmware.";
+                    Text184 = "Sensitivity,or CPI (Counts per Inch) indicates how far your mouse cursor moves in relation to the physical movement of the mouse,Setting a higher CPI value will make the mouse cursor move farther across the screen, requiring less physical movement.";
+                    Text185 = "Controllo angoli modificherà leggermente l'input del mouse per mantenervi in linea retta.";
+                    Text186 = "La frequenza di polling indica la frequenza con la quale il mouse invia informazioni al computer. Una frequenza più elevata migliora la precisione del mouse ma richiede più risorse alla CPU.";
                     Text187 = "LIGHTING EFFECTS";
                     Text188 = "LIGHTING SWITCH";
                     Text189 = "Surface List";
-                    Text190 = "Controllo angoli modificherà leggermente l'input del mouse per mantenervi in linea retta.";
+                    Text190 = "Regolate l'accelerazione/decelerazione per aumentare/diminuire i DPI del mouse quando il sensore di velocità del mouse raggiunge il valore di soglia.";
                     Text191 = "Disable load on startup";
                     Text192 = "Enable load on startup";
                     Text193 = "Attenzione";
@@ -1732,7 +1741,6 @@ namespace Lan
                     FBLink = "https://www.facebook.com/ExampleVendor";
                     break;
                 case 1042:
-                case 1066:
                     FontName = "Arial  Regular";
                     Text268 = "윗면";
                     Text269 = "오른쪽";
@@ -2080,13 +2088,13 @@ namespace Lan
                     Text181 = "Media Player";
                     Text182 = "Executar";
                     Text183 = "Parar";
-                    Text184 = "Ajuste a aceleração/desaceleração para aumentar/diminuir DPI do mouse quando a velocidade do sensor do mouse atinge os limites.";
-                    Text185 = "A Taxa de resposta é a frequência com que o mouse envia informações para o computador. Taxa de resposta alta pode melhorar a precisão, mas consome mais recursos da CPU.";
-                    Text186 = "Seu dispositivo precisa de uma atualização de firmware.";
+                    Text184 = "DPI (Pontos Por Polegada) representa quantos pontos na tela o cursor se move quando o sensor do mouse se move um centímetro no mousepad.";
+                    Text185 = "Ângulo de agarramento irá alterar sutilmente sua entrada do mouse para manter suas linhas retas.";
+                    Text186 = "A Taxa de resposta é a frequência com que o mouse envia informações para o computador. Taxa de resposta alta pode melhorar a precisão, mas consome mais recursos da CPU.";
                     Text187 = "LIGHTING EFFECTS";
                     Text188 = "LIGHTING SWITCH";
                     Text189 = "Surface List";
-                    Text190 = "Ângulo de agarramento irá alterar sutilmente sua entrada do mouse para manter suas linhas retas.";
+                    Text190 = "Ajuste a aceleração/desaceleração para aumentar/diminuir DPI do mouse quando a velocidade do sensor do mouse atinge os limites.";
                     Text191 = "Disable load on startup";
                     Text192 = "Enable load on startup";
                     Text193 = "Aviso";
@@ -2358,13 +2366,13 @@ namespace Lan
                     Text181 = "Media Player";
                     Text182 = "Воспроизвести";
                     Text183 = "Стоп";
-                    Text184 = "Отрегулируйте ускорение / замедление для увеличения / уменьшения DPI мыши при достижении пороговых значений.";
-                    Text185 = "Частота опроса - частота с которой мышь передает информацию в компьютер. Высокая частота опроса может улучшить точность, но потребляет больше ресурсов процессора.";
-                    Text186 = "Устройство нуждается в обновлении прошивки.";
+                    Text184 = "Sensitivity,or CPI (Counts per Inch) indicates how far your mouse cursor moves in relation to the physical movement of the mouse,Setting a higher CPI value will make the mouse cursor move farther across the screen, requiring less physical movement.";
+                    Text185 = "Отсекание углов изменяет ввод мыши для сохранения прямых линий.";
+                    Text186 = "Частота опроса - частота с которой мышь передает информацию в компьютер. Высокая частота опроса может улучшить точность, но потребляет больше ресурсов процессора.";
                     Text187 = "LIGHTING EFFECTS";
                     Text188 = "LIGHTING SWITCH";
                     Text189 = "Surface List";
-                    Text190 = "Отсекание углов изменяет ввод мыши для сохранения прямых линий.";
+                    Text190 = "Отрегулируйте ускорение / замедление для увеличения / уменьшения DPI мыши при достижении пороговых значений.";
                     Text191 = "Disable load on startup";
                     Text192 = "Enable load on startup";
                     Text193 = "Внимание";
@@ -2655,13 +2663,13 @@ namespace Lan
                     Text181 = "Media Player";
                     Text182 = "Reproducir";
                     Text183 = "Detener";
-                    Text184 = "Ajuste la aceleración y desaceleración para aumentar y reducir los PPP del ratón cuando la velocidad del sensor de dicho ratón alcanza los umbrales.";
-                    Text185 = "La tasa de sondeo es la frecuencia con la que el ratón envía información al equipo. Una alta tasa de sondeo puede mejorar la precisión, pero consumen más recursos de CPU.";
-                    Text186 = "El dispositivo necesita actualizar el firmware.";
+                    Text184 = "Sensitivity,or CPI (Counts per Inch) indicates how far your mouse cursor moves in relation to the physical movement of the mouse,Setting a higher CPI value will make the mouse cursor move farther across the screen, requiring less physical movement.";
+                    Text185 = "El ajuste de ángulos alterará sutilmente la entrada del ratón para mantener las líneas rectas.";
+                    Text186 = "La tasa de sondeo es la frecuencia con la que el ratón envía información al equipo. Una alta tasa de sondeo puede mejorar la precisión, pero consumen más recursos de CPU.";
                     Text187 = "LIGHTING EFFECTS";
                     Text188 = "LIGHTING SWITCH";
                     Text189 = "Surface List";
-                    Text190 = "El ajuste de ángulos alterará sutilmente la entrada del ratón para mantener las líneas rectas.";
+                    Text190 = "Ajuste la aceleración y desaceleración para aumentar y reducir los PPP del ratón cuando la velocidad del sensor de dicho ratón alcanza los umbrales.";
                     Text191 = "Disable load on startup";
                     Text192 = "Enable load on startup";
                     Text193 = "Advertencia";
@@ -3142,6 +3150,7 @@ namespace Lan
                     ASLink = "http://vendor.example/";
                     FBLink = "https://www.facebook.com/examplevendorturkiye/?fref=ts";
                     break;
+                case 1066:
                 default:
                     FontName = "Arial  Regular";
                     Text268 = "Top";
