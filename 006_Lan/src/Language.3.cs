@@ -113,7 +113,7 @@ namespace Lan
                 {
                     RadioButton l = (System.Windows.Controls.RadioButton)(Control[i]);
                     l.FontFamily = new System.Windows.Media.FontFamily(FontName);
-                    if (l.Content.ToString() != "")
+                    if (l.Content != null && l.Content.ToString() != "")
                     {
                         l.Content = PathTextUI(l.Content.ToString());
                     }
@@ -136,7 +136,7 @@ namespace Lan
                     l.FontFamily = new System.Windows.Media.FontFamily(FontName);
                     try
                     {
-                    if (l.Content.ToString() != "")
+                    if (l.Content != null && l.Content.ToString() != "")
                     {
                         l.Content = PathTextUI(l.Content.ToString());
                     }
@@ -165,7 +165,7 @@ namespace Lan
                     {
                         for (int j = 0; mne.Items.Count > j; j++)
                         {
-                           SetMenuItemText((MenuItem)(mne.Items[j]));
+                           if (mne.Items[j] is MenuItem) SetMenuItemText((MenuItem)(mne.Items[j]));
                         }
                     }
                 }
@@ -204,7 +204,7 @@ namespace Lan
         public static void SetMenuItemText(MenuItem Control)
         {
             Control.FontFamily = new System.Windows.Media.FontFamily(FontName);
-            if (Control.Header.ToString() != "")
+            if (Control.Header != null && Control.Header.ToString() != "")
             {
                 Control.Header = PathTextUI(Control.Header.ToString());
             }
@@ -212,13 +212,14 @@ namespace Lan
             MenuItem sg;
             for (int j = 0; Control.Items.Count > j; j++)
             {
-                sg = (MenuItem)Control.Items[j];
+                sg = Control.Items[j] as MenuItem;
+                if (sg == null) continue;
                 SetMenuItemText(sg);
                 if (sg.Items.Count > 0)
                 {
                     for (int i = 0; i < sg.Items.Count; i++)
                     {
-                        SetMenuItemText((MenuItem)sg.Items[i]);
+                        if (sg.Items[i] is MenuItem) SetMenuItemText((MenuItem)sg.Items[i]);
                     }
 
                     
