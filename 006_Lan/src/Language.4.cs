@@ -760,7 +760,7 @@ namespace Lan
         private static string[] B86 = { "Keyboard Equal Sign", "86" };
         private static string[] B87 = { "Keyboard Int'l 1", "87" };
         private static string[] B88 = { "Keyboard Intl'2", "88" };
-        private static string[] B89 = { "Keyboard Int'l 2", "89" };
+        private static string[] B89 = { "Keyboard Int'l 3", "89" };
         private static string[] B8A = { "Keyboard Int'l 4", "8A" };
         private static string[] B8B = { "Keyboard Int'l 5", "8B" };
         private static string[] B8C = { "Keyboard Int'l 6", "8C" };
