@@ -52,10 +52,9 @@ namespace MainPage
             if (((Version >= 0x1800) && (Version <= 0x1899)) || ((Version >= 0x2000) && (Version <= 0x2099)))
             {
                 str = new string[] { "重新啟動滑鼠", "載入新設定值", "停止執行Script", "進入功能測試模式", "退出功能測試模式", "關閉所有LED燈號", "開啟所有LED燈號", "關閉單一LED燈號", "開啟單一LED燈號", "重新讀取LED設定", "切換滑鼠組態設定" };
-                // The last two entries end in "," and take one more argument byte added by the
-                // caller. The entry "00,C4,03,00 " has a trailing space, and hex parsing in Send
-                // rejects it.
-                FeatureArr = new string[] { "00,C4,01", "00,C4,00", "00,C4,02", "00,C4,06,01", "00,C4,06,00", "00,C4,03,03,00", "00,C4,03,03,01", "00,C4,03,00 ", "00,C4,03,01,", "00,C4,03,03,03", "00,C4,07," };
+                // The single-LED entries and the last entry end in "," and take one more argument
+                // byte added by the caller.
+                FeatureArr = new string[] { "00,C4,01", "00,C4,00", "00,C4,02", "00,C4,06,01", "00,C4,06,00", "00,C4,03,03,00", "00,C4,03,03,01", "00,C4,03,00,", "00,C4,03,01,", "00,C4,03,03,03", "00,C4,07," };
                 ReportID = 0;
                 eepromlength = 0x4000;
                 FlashCommand = "00,C4,03,03,00";
@@ -481,7 +480,7 @@ namespace MainPage
             {
                 if (!File.Exists(Define.ISPDLL))
                 {
-                    new FileStream(Define.ISPDLL, FileMode.OpenOrCreate);
+                    new FileStream(Define.ISPDLL, FileMode.OpenOrCreate).Close();
                     File.Exists(Define.ISPDLL);
                 }
             }
@@ -599,13 +598,13 @@ namespace MainPage
         {
             string str = string.Empty;
             byte id = 0;
-            // The report id depends on the version range. Note the second lower bound is the
-            // decimal number 2200, not 0x2200. If neither range matches, id stays 0.
+            // The report id depends on the version range. The second range is 0x2200 through
+            // 0x2299. If neither range matches, id stays 0.
             if ((HIDFunction.Attributes.VersionNumber >= 0x2301) && (HIDFunction.Attributes.VersionNumber <= 0x2399))
             {
                 id = 6;
             }
-            else if ((HIDFunction.Attributes.VersionNumber >= 2200) && (HIDFunction.Attributes.VersionNumber <= 0x2299))
+            else if ((HIDFunction.Attributes.VersionNumber >= 0x2200) && (HIDFunction.Attributes.VersionNumber <= 0x2299))
             {
                 id = 7;
             }
@@ -856,8 +855,12 @@ namespace MainPage
             if (DevicePath.ToString().Length > 0)
             {
                 HIDFunction.GetDevice(DevicePath, 0);
-                // The length passed is always the FeatureReportByteLength of the device, whatever
-                // the size of SFBuffer.
+                // The length passed is always the FeatureReportByteLength of the device; a shorter
+                // SFBuffer is padded with zeros to that length.
+                if (SFBuffer.Length < HIDFunction.OpenCapabilities.FeatureReportByteLength)
+                {
+                    Array.Resize(ref SFBuffer, HIDFunction.OpenCapabilities.FeatureReportByteLength);
+                }
                 result = NativeMethods.HidD_SetFeature(HIDFunction.OpenHIDHandle, SFBuffer, (uint)HIDFunction.OpenCapabilities.FeatureReportByteLength);
                 DelayTime(Define.CommandDelay);
                 CloseHandle(HIDFunction.OpenHIDHandle);
