@@ -1016,17 +1016,17 @@ namespace X10_Firmware_Update_WPF
                         {
                             ResultText.Text = MainPage.Language.Text05;
                             MainPage.LabelSet.BackGround(progress, new Uri(@"pack://application:,,,/Resources/progrssbar_bar.png"));
-                            buttonisenable = false;
-                            MainPage.LabelSet.BackGround(ok, new Uri(@"pack://application:,,,/Resources/btm_un.png", UriKind.Absolute), Color3);
-                            close.IsEnabled = false;
-                            MainPage.LabelSet.BackGround(close, new Uri(@"pack://application:,,,/Resources/btm_un.png", UriKind.Absolute), Color3);
-                            ResultText.Text = MainPage.Language.Text03;
+                            buttonisenable = true;
+                            MainPage.LabelSet.BackGround(ok, new Uri(@"pack://application:,,,/Resources/btm_n.png", UriKind.Absolute), Color1);
+                            close.IsEnabled = true;
+                            MainPage.LabelSet.BackGround(close, new Uri(@"pack://application:,,,/Resources/btm_n.png", UriKind.Absolute), Color1);
                             return;
                         }
                     }
 
                     // Blocks are not written at once; DelayTimer starts UpdateFirmwareTimer after
                     // 15 s.
+                    FwUpdateStatus = 0;
                     DelayTimer.Start();
 
 
