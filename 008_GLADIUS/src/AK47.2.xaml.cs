@@ -192,9 +192,10 @@ namespace GLADIUS
 		#region Macro
         /// <summary>
         /// Sends one macro as a single 2053-byte feature report with report id 0x04. Byte 2 is the
-        /// macro number, byte 3 is the checksum, and the macro bytes start at byte 4.
+        /// macro number, byte 3 is the checksum, and the macro bytes start at byte 4. A readback
+        /// that differs from the macro sends it again, up to five writes in all.
         /// </summary>
-        private void WriteMacro(byte MacroNum, byte[] MacroData)
+        private void WriteMacro(byte MacroNum, byte[] MacroData, int Retry = 0)
 	    {
 	        byte[] SendtoMouse = new byte[2053];
             SendtoMouse[0] = 0x04;SendtoMouse[2] = MacroNum;byte sum = 0x00;
@@ -230,10 +231,14 @@ namespace GLADIUS
             Functions.SetFeature(new byte[] { 0x0C, 0xC4, 0x0B, MacroNum, 0x00, 0x00, 0x00 }, Define.HIDDevice);
             Functions.DelayTime(250); // Delay 250ms
             RePingMsg = Functions.GetFeature(0x04, Define.HIDDevice, 2053);
-            for (int i = 4; MacroData.Length > i; i++)
+            for (int i = 0; MacroData.Length > i; i++)
             {
-                if (MacroData[i] != RePingMsg[i])
+                if (MacroData[i] != RePingMsg[i + 4])
                 {
+                    if (Retry < 4)
+                    {
+                        WriteMacro(MacroNum, MacroData, Retry + 1);
+                    }
                     return;
                 }
             }
