@@ -600,7 +600,7 @@ namespace GLADIUS
             {
                 ALT = Key.None;
             }
-            if (e.Key == System.Windows.Input.Key.F4)
+            if (e.Key == System.Windows.Input.Key.F4 || e.SystemKey == System.Windows.Input.Key.F4)
             {
                 F4 = Key.None;
             }
