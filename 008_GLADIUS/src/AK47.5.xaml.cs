@@ -324,7 +324,7 @@ namespace GLADIUS
             {
                 return;
             }
-            else if (angle < R1)
+            else if (angle <= R1)
             {
                 // The pointer has wrapped past 360 back to the low angles, so the distance from R2
                 // is counted through 0. For example, with R1 = 40 and R2 = 130, angle 20 gives i =
@@ -337,7 +337,7 @@ namespace GLADIUS
                 // The step number is truncated and one is added, so indexes start at 1 at R2. In
                 // the example, 250 / 2.109375 + 1 = 119.5, stored as 119 and shown as 5950.
                 byte DPI_Index = (byte)(i / Y + 1);
-                // Because angle stays below R1, i stays below the whole arc. This check keeps the
+                // Because angle stays at or below R1, i stays within the whole arc. This check keeps the
                 // stored index within 1 to 128 at the arc's far end.
                 if (DPI_Index > 128) return;
                 if (image.Name == "DPI1")
@@ -348,7 +348,7 @@ namespace GLADIUS
                     // The needle turns to the raw pointer angle while the stored index moves in
                     // whole steps, so the needle can rest between two values.
                     RotateTransform rotation2 = new RotateTransform(angle);
-                    // Angles below R1 are drawn by Cycle1, and angles from R2 upward by Cycle2.
+                    // Angles up to R1 are drawn by Cycle1, and angles from R2 upward by Cycle2.
                     Cycle1(DPIC1, angle);
                     asd.RenderTransform = rotation2;
                     // Both bytes of the pair receive the same index for this dial. The second dial
