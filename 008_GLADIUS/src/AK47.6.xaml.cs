@@ -285,7 +285,7 @@ namespace GLADIUS
             }
             else if (t1.Name == "B8" || t1.Name == "B8_M")
             {
-                MainPage.LabelSet.BackGround(B8P, new Uri("pack://application:,,,/GLADIUS;component/Resources/Down_line07_d.png", UriKind.Absolute), Color2);
+                MainPage.LabelSet.BackGround(B8P, new Uri("pack://application:,,,/GLADIUS;component/Resources/Down_line08_d.png", UriKind.Absolute), Color2);
             }
         }
         private void Button_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
