@@ -846,6 +846,8 @@ namespace GLADIUS
                 // Four characters keep the step count within a byte, as for the first level.
                 if (DPIV1.Text.Length > 4) //當文字長度大於輸入最大量的時候
                     DPIV1.Text = DPIV1.Text.Remove(4); //移除後面的字串 存留前4位字串
+                if (Convert.ToInt32(DPIV1.Text) > 6400)//存留前4位後有可能會大於最大dpi數 因此判斷數值 大於最大同樣填入最大值
+                    DPIV1.Text = "6400";
 
                 if (this.IsVisible)
                 {
