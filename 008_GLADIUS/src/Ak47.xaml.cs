@@ -546,6 +546,13 @@ namespace GLADIUS
             SaveButtonDIS();
         }
 
+        private static Microsoft.Win32.RegistryKey SwapKey(Microsoft.Win32.RegistryKey previous, Microsoft.Win32.RegistryKey next)
+        {
+            if (previous != null && previous != Registry.CurrentUser)
+                previous.Close();
+            return next;
+        }
+
         /// <summary>
         /// The timer is stopped first, so each Start gives exactly one pass.
         /// </summary>
@@ -556,20 +563,20 @@ namespace GLADIUS
             try
             {
                 Microsoft.Win32.RegistryKey key = Registry.CurrentUser;
-                key = key.OpenSubKey("Software", true);
-                key = key.CreateSubKey("BRIVERIA");
-                key = Registry.CurrentUser;
-                key = key.OpenSubKey("Software", true);
-                key = key.OpenSubKey("BRIVERIA", true);
-                key = key.CreateSubKey("ROG Armoury");
-                key = Registry.CurrentUser;
-                key = key.OpenSubKey("Software", true);
-                key = key.OpenSubKey("BRIVERIA", true);
-                key = key.OpenSubKey("ROG Armoury", true);
-                key = Registry.CurrentUser;
-                key = key.OpenSubKey("Software", true);
-                key = key.OpenSubKey("BRIVERIA", true);
-                key = key.OpenSubKey("ROG Armoury", true);
+                key = SwapKey(key, key.OpenSubKey("Software", true));
+                key = SwapKey(key, key.CreateSubKey("BRIVERIA"));
+                key = SwapKey(key, Registry.CurrentUser);
+                key = SwapKey(key, key.OpenSubKey("Software", true));
+                key = SwapKey(key, key.OpenSubKey("BRIVERIA", true));
+                key = SwapKey(key, key.CreateSubKey("ROG Armoury"));
+                key = SwapKey(key, Registry.CurrentUser);
+                key = SwapKey(key, key.OpenSubKey("Software", true));
+                key = SwapKey(key, key.OpenSubKey("BRIVERIA", true));
+                key = SwapKey(key, key.OpenSubKey("ROG Armoury", true));
+                key = SwapKey(key, Registry.CurrentUser);
+                key = SwapKey(key, key.OpenSubKey("Software", true));
+                key = SwapKey(key, key.OpenSubKey("BRIVERIA", true));
+                key = SwapKey(key, key.OpenSubKey("ROG Armoury", true));
 
                 // A missing CheckFirmware value is created as "TRUE". Only the exact text "TRUE"
                 // runs the check, so any other stored value turns it off.
@@ -577,8 +584,10 @@ namespace GLADIUS
                 {
                     key.SetValue("CheckFirmware", "TRUE");
                 }
+                object checkFirmware = key.GetValue("CheckFirmware");
+                key.Close();
 
-                if (key.GetValue("CheckFirmware") !=null && key.GetValue("CheckFirmware").ToString() == "TRUE")
+                if (checkFirmware !=null && checkFirmware.ToString() == "TRUE")
                 {
                     byte[] Data = SPATHAHID.Functions.GetFirmwareVer(MainPage.Define.HIDDevice);
 
