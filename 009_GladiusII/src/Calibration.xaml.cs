@@ -256,6 +256,7 @@ namespace GladiusII
             catch (Exception ex)
             {
                 OutputDebugString("[GladiusII][Calibration][SaveChanged] Exception: " + ex.Message.ToString());
+                Animation.getInstance().HideAnimation();
             }
 
             return;
@@ -264,8 +265,15 @@ namespace GladiusII
         /// <summary>	Manual Calibration. </summary>
         private void SetCalibrationThreadProc()
         {
-            Protocol.getInstance().SetCalibration(1, 0xFF, m_iDistance);
-            Protocol.getInstance().SaveProfile();            
+            try
+            {
+                Protocol.getInstance().SetCalibration(1, 0xFF, m_iDistance);
+                Protocol.getInstance().SaveProfile();
+            }
+            catch (Exception ex)
+            {
+                OutputDebugString("[GladiusII][Calibration][SetCalibrationThreadProc] Exception: " + ex.Message.ToString());
+            }
 
             /* Panel message. */
             ThreadPool.QueueUserWorkItem((o) =>
