@@ -356,6 +356,11 @@ namespace GladiusII
             return p;
         }
 
+        private static byte ToColorByte(double value)
+        {
+            return Convert.ToByte(Math.Max(0, Math.Min(255, value)));
+        }
+
         public ColorElements HSLtoRGB()
         {
             ColorElements wT_Color = new ColorElements();
@@ -392,15 +397,15 @@ namespace GladiusII
             double q = 2 * L - p;
             if (S == 0)
             {
-                wT_Color.R = Convert.ToByte(L * 255);
-                wT_Color.G = Convert.ToByte(L * 255);
-                wT_Color.B = Convert.ToByte(L * 255);
+                wT_Color.R = ToColorByte(L * 255);
+                wT_Color.G = ToColorByte(L * 255);
+                wT_Color.B = ToColorByte(L * 255);
             }
             else
             {
-                wT_Color.R = Convert.ToByte(transfrom_t_C_to_Color_C(q, p, t_C1) * 255);
-                wT_Color.G = Convert.ToByte(transfrom_t_C_to_Color_C(q, p, t_C2) * 255);
-                wT_Color.B = Convert.ToByte(transfrom_t_C_to_Color_C(q, p, t_C3) * 255);
+                wT_Color.R = ToColorByte(transfrom_t_C_to_Color_C(q, p, t_C1) * 255);
+                wT_Color.G = ToColorByte(transfrom_t_C_to_Color_C(q, p, t_C2) * 255);
+                wT_Color.B = ToColorByte(transfrom_t_C_to_Color_C(q, p, t_C3) * 255);
             }
 
             return wT_Color;
