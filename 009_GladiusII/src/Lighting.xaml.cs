@@ -1865,6 +1865,7 @@ namespace GladiusII
             catch (Exception e)
             {
                 OutputDebugString("[GladiusII][Lighting][SetEffect] Exception: " + e.Message.ToString());
+                throw;
             }
         }
 
