@@ -131,11 +131,13 @@ namespace GladiusII
             {
                 m_wLink[iProfileIndex].EventArrived -= LinkProgramToProfile;
                 m_wLink[iProfileIndex].Stop();
+                m_wLink[iProfileIndex].Dispose();
             }
             if (m_wUnlink[iProfileIndex] != null)
             {
                 m_wUnlink[iProfileIndex].EventArrived -= UnlinkProgramToProfile;
                 m_wUnlink[iProfileIndex].Stop();
+                m_wUnlink[iProfileIndex].Dispose();
             }
             m_wLink[iProfileIndex] = new ManagementEventWatcher(linkQUery);
             m_wUnlink[iProfileIndex] = new ManagementEventWatcher(unlinkQUery);
@@ -186,8 +188,8 @@ namespace GladiusII
                 openFileDialog1.RestoreDirectory = true;
                 openFileDialog1.InitialDirectory = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
                 openFileDialog1.Filter = "Exe Files (*.exe)|*.exe";
-                openFileDialog1.ShowDialog();
-                this.tbProgramLink.Text = openFileDialog1.FileName;
+                if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    this.tbProgramLink.Text = openFileDialog1.FileName;
                 return;
             }
             if ((Button)sender == btnOK)
