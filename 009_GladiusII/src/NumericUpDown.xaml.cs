@@ -69,6 +69,7 @@ namespace GladiusII
         }
         private void OnMouseWheel(object sender, MouseWheelEventArgs e)
         {
+            getValue();
             if (e.Delta > 0)
             {
                 if (Convert.ToInt32(this.TbColor.Text) >= MAX)
@@ -88,6 +89,7 @@ namespace GladiusII
         }
         public void OnClick(object sender, EventArgs e)
         {
+            getValue();
             if ((Button)sender == this.BtnUp)
             {
                 this.TbColor.Text = (Convert.ToInt32(this.TbColor.Text) + 1).ToString();
