@@ -71,6 +71,7 @@ namespace GladiusII
             Process p = Process.Start(m_strFileDir + "\\Gladius II FW Update Tool.exe", "-s");
             p.WaitForExit();
             m_iReturnCode = p.ExitCode;
+            p.Dispose();
         }
 
         private void UpdateFwProgressTimer(object sender, ElapsedEventArgs e)
