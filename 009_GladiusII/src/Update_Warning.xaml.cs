@@ -34,28 +34,51 @@ namespace GladiusII
                 return;
 
             RegistryKey r = Microsoft.Win32.Registry.CurrentUser;
-            r = r.OpenSubKey("Software", true);
-            r = r.CreateSubKey("BRIVERIA");
+            r = Descend(r, "Software", false);
+            r = Descend(r, "BRIVERIA", true);
+            r.Close();
 
             r = Registry.CurrentUser;
-            r = r.OpenSubKey("Software", true);
-            r = r.OpenSubKey("BRIVERIA", true);
-            r = r.CreateSubKey("ROG Armoury");
+            r = Descend(r, "Software", false);
+            r = Descend(r, "BRIVERIA", false);
+            r = Descend(r, "ROG Armoury", true);
+            r.Close();
 
             r = Registry.CurrentUser;
-            r = r.OpenSubKey("Software", true);
-            r = r.OpenSubKey("BRIVERIA", true);
-            r = r.OpenSubKey("ROG Armoury", true);
+            r = Descend(r, "Software", false);
+            r = Descend(r, "BRIVERIA", false);
+            r = Descend(r, "ROG Armoury", false);
+            r.Close();
 
             r = Registry.CurrentUser;
-            r = r.OpenSubKey("Software", true);
-            r = r.OpenSubKey("BRIVERIA", true);
-            r = r.OpenSubKey("ROG Armoury", true);
+            r = Descend(r, "Software", false);
+            r = Descend(r, "BRIVERIA", false);
+            r = Descend(r, "ROG Armoury", false);
 
-            if (ckSkip.IsChecked == true && ckSkip.IsChecked != null)
-                r.SetValue("CheckFirmware", "FALSE");
-            else
-                r.SetValue("CheckFirmware", "TRUE");
+            try
+            {
+                if (ckSkip.IsChecked == true && ckSkip.IsChecked != null)
+                    r.SetValue("CheckFirmware", "FALSE");
+                else
+                    r.SetValue("CheckFirmware", "TRUE");
+            }
+            finally
+            {
+                r.Close();
+            }
+        }
+
+        private static RegistryKey Descend(RegistryKey parent, string name, bool create)
+        {
+            try
+            {
+                return create ? parent.CreateSubKey(name) : parent.OpenSubKey(name, true);
+            }
+            finally
+            {
+                if (parent != Registry.CurrentUser)
+                    parent.Close();
+            }
         }
 
         private void OnClick(object sender, EventArgs e)
