@@ -643,9 +643,9 @@ namespace Macro
             // Line 7
             {"F7", "9", "O", "L", ".", "R-Alt", "", "Enter"},
             // Line 8
-            {"F8", "0", "P", "Ö", "-", "Fn", "Ins", "Del"},
+            {"F8", "0", "P", "Ø", "-", "Fn", "Ins", "Del"},
             // Line 9
-            {"F9", "+", "Å", "Ä", "", "App", "Home", "End"},
+            {"F9", "+", "Å", "Æ", "", "App", "Home", "End"},
             // Line 10
             {"F10", "´", "¨", "'", "R-Shift", "R-Ctrl", "Left Arrow", "Up Arrow"},
             // Line 11
