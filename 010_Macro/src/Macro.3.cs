@@ -1179,7 +1179,7 @@ namespace Macro
                     // + sits on B2F with virtual-key code 187, one field earlier than in the Ñ
                     // table and the grave-accent table, where + is on B30 with the same code.
                     B2F = new string[] { "+", "2F", "187", "1A" };
-                    B30 = new string[] { "´", "30", "221", "1B" };
+                    B30 = new string[] { "´", "30", "186", "1B" };
                     // ~ on B31 and Ç on B33 take codes 191 and 192, and º on B34 takes 222. These
                     // fields have the same codes as in the Ñ table, although the labels are
                     // arranged differently.
