@@ -622,6 +622,7 @@ namespace FW_Upgrde_503
                 line = line.Substring(1);
                 strList.Add(line);
             }
+            sr.Close();
 
             String[] strAnswer = strList.ToArray();
             return strAnswer;
