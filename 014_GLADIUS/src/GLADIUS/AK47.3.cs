@@ -96,10 +96,10 @@ namespace GLADIUS
                 try
                 {
                     // The imported file keeps its own name and overwrites any profile of that
-                    // name. Copy failures are swallowed and the list is simply refreshed.
+                    // name. Copy failures are reported to the user and the list is then refreshed.
                     System.IO.File.Copy(OpenFolder.FileName, $"{ProfileFolder}{OpenFolder.SafeFileName}", true);
                 }
-                catch(SystemException){}
+                catch(SystemException ex){ MessageBox.Show(ex.Message); }
                 
             }
             // Runs even when the dialog was cancelled.
@@ -145,7 +145,7 @@ namespace GLADIUS
 
         private void MouseBr_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            MainPage.LabelSet.BackGround(MouseBr, new Uri("pack://application:,,,/OBSALIX;component/Resources/browse_d.png", UriKind.Absolute));
+            MainPage.LabelSet.BackGround(MouseBr, new Uri("pack://application:,,,/OBSALIX;component/Resources/browse_n.png", UriKind.Absolute));
         }
 
         private void LightBR_RADIO_Checked(object sender, RoutedEventArgs e)
