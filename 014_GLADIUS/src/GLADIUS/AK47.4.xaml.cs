@@ -370,9 +370,10 @@ namespace GLADIUS
         /// <summary>
         /// Sends one macro as feature report 0x04 of 0x205 bytes: byte 0 is the report id, byte 2
         /// the macro number, byte 3 the checksum and bytes 4 onward the macro. A macro longer than
-        /// 0x201 bytes overruns the buffer and throws.
+        /// 0x201 bytes overruns the buffer and throws. A readback that differs from the macro
+        /// sends it again, up to five writes in all.
         /// </summary>
-        private void WriteMacro(byte MacroNum, byte[] MacroData)
+        private void WriteMacro(byte MacroNum, byte[] MacroData, int Retry = 0)
         {
             Byte[] data = new Byte[0x205];
             data[0x00] = 0x04;
@@ -406,10 +407,14 @@ namespace GLADIUS
             Functions.DelayTime(500);
             Byte[] tmp = Functions.GetFeature(0x04, Define.HIDDevice, 0x205);
 
-            for (int i = 0x04; MacroData.Length > i; i++)
+            for (int i = 0; MacroData.Length > i; i++)
             {
-                if (MacroData[i] != tmp[i])
+                if (MacroData[i] != tmp[i + 4])
                 {
+                    if (Retry < 4)
+                    {
+                        WriteMacro(MacroNum, MacroData, Retry + 1);
+                    }
                     return;
                 }
             }
@@ -735,6 +740,7 @@ namespace GLADIUS
                     {
                         EEPROM.EEPROMAddress.ProfileData[i] = GLADIUS.Properties.Resources.Default[i + 48];
                     }
+                    EEPROM.EEPROMAddress.Acc = GLADIUS.Properties.Resources.Default[16542];
                     LabelSet.Page2S = false;
                     PerformaceSet();
                 }
