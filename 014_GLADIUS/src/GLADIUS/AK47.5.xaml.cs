@@ -268,7 +268,7 @@ namespace GLADIUS
                 // cancelled.
                 ALT = Key.None;
             }
-            if (e.Key == Key.F4)
+            if (e.Key == Key.F4 || e.SystemKey == Key.F4)
             {
                 F4 = Key.None;
             }
