@@ -619,11 +619,11 @@ namespace GLADIUS
                     byte[] bytes = System.Text.Encoding.Unicode.GetBytes(Z.Content.ToString());
 
                     // Byte 5 holds the name length in bytes.
-                    SourceFile[5] = (byte)bytes.Length;
+                    SourceFile[5] = (byte)Math.Min(bytes.Length, 34);
 
                     //更新文字
                     byte[] forbytes = new byte[34];
-                    for (int i = 0; i < bytes.Length; i++)
+                    for (int i = 0; i < Math.Min(bytes.Length, forbytes.Length); i++)
                     {
                         forbytes[i] = bytes[i];
                     }
