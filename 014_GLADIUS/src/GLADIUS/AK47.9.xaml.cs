@@ -60,7 +60,7 @@ namespace GLADIUS
 
         private void DPIV_MouseLeave(object sender, MouseEventArgs e)
         {
-            Mouse.OverrideCursor = Cursors.Arrow;
+            Mouse.OverrideCursor = null;
         }
     }
 }
