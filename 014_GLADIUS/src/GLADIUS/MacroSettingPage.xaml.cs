@@ -84,6 +84,7 @@ namespace GLADIUS
 			{
 				KeyIn.Text = "1";
 			}
+			Mouse.OverrideCursor = System.Windows.Input.Cursors.Arrow;
 			Close();
 		}
 		#endregion
@@ -98,6 +99,11 @@ namespace GLADIUS
 			if (KeyIn.Text.Length > 5)
 			{
 				KeyIn.Text = KeyIn.Text.Remove(5);
+			}
+
+			if (withtime2 == null || withtime2.IsChecked != true)
+			{
+				return;
 			}
 
 			try
