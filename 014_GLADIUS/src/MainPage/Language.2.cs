@@ -628,7 +628,7 @@ namespace MainPage
         internal static string[] B86 = { "Keyboard Equal Sign", "86" };
         internal static string[] B87 = { "Keyboard Int'l 1", "87" };
         internal static string[] B88 = { "Keyboard Intl'2", "88" };
-        internal static string[] B89 = { "Keyboard Int'l 2", "89" };
+        internal static string[] B89 = { "Keyboard Int'l 3", "89" };
         internal static string[] B8A = { "Keyboard Int'l 4", "8A" };
         internal static string[] B8B = { "Keyboard Int'l 5", "8B" };
         internal static string[] B8C = { "Keyboard Int'l 6", "8C" };
