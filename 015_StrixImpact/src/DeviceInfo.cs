@@ -163,7 +163,7 @@ namespace StrixImpact
         private static extern Int32 HidP_GetCaps(IntPtr PreparsedData, out HidCaps Capabilities);
 
         [DllImport("HID.dll", CharSet = CharSet.Auto)]
-        private static extern bool HidD_FreePreparsedData(ref IntPtr PreparsedData);
+        private static extern bool HidD_FreePreparsedData(IntPtr PreparsedData);
 
         [DllImport("setupapi.dll", SetLastError = true)]
         protected static extern int SetupDiDestroyDeviceInfoList(IntPtr lpInfoSet);
@@ -225,7 +225,7 @@ namespace StrixImpact
 
             HidD_GetPreparsedData(DeviceHandle, ref lpData);
             HidP_GetCaps(lpData, out Capabilities);
-            HidD_FreePreparsedData(ref lpData);
+            HidD_FreePreparsedData(lpData);
         }
 
         /// <summary>
@@ -256,8 +256,7 @@ namespace StrixImpact
             oInterface.Size = Marshal.SizeOf(oInterface);	// Just do it once.
             nIndex = 0;
             // Index-based walk: each pass asks for interface nIndex. The loop stops at the first
-            // pass that leaves bResult false, and bResult is set both by the enumeration call and
-            // by HidD_GetAttributes on an opened interface.
+            // pass that leaves bResult false, and bResult is set only by the enumeration call.
             do
             {
                 bResult = SetupDiEnumDeviceInterfaces
@@ -286,8 +285,7 @@ namespace StrixImpact
                         // set the structure size to the number of bytes
                         oAttributes.Size = (UInt16)Marshal.SizeOf(oAttributes);
 
-                        bResult = HidD_GetAttributes(nDevicePathFile, out oAttributes);
-                        if(true == bResult)
+                        if(true == HidD_GetAttributes(nDevicePathFile, out oAttributes))
                         {
                             // Verifies that the hardware is what we are looking for
                             GetDeviceCapabilities(nDevicePathFile, ref oCaps);
@@ -370,8 +368,7 @@ namespace StrixImpact
                         // set the structure size to the number of bytes
                         oAttributes.Size = (UInt16)Marshal.SizeOf(oAttributes);
 
-                        bResult = HidD_GetAttributes(nDevicePathFile, out oAttributes);
-                        if (true == bResult)
+                        if (true == HidD_GetAttributes(nDevicePathFile, out oAttributes))
                         {
                             // find out more about the device, i.e. input/output buffer size and usage page
                             GetDeviceCapabilities(nDevicePathFile, ref oCaps);
