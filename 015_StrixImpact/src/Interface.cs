@@ -127,6 +127,10 @@ namespace StrixImpact
             // Returns the device's version string as it is. The update checks instead parse
             // ds.byteVersion as hex.
             DeviceState ds = Protocol.getInstance().GetDeviceInfo();
+            if (null == ds)
+            {
+                return String.Empty;
+            }
             return ds.strVersion;
         }
         //!--------------------------------------------------------------------
@@ -615,6 +619,7 @@ namespace StrixImpact
                 // RETURN_CODE_BUILD_TOOL_ITSELF counts as success, and any other code counts as
                 // failure.
                 m_iReturnCode = process.ExitCode;
+                process.Dispose();
             }
 
             if (dirInfo.Exists == true)
@@ -816,7 +821,10 @@ namespace StrixImpact
             }
             /////////////////////////////////////////////////////////////////////
 
-            Protocol.getInstance().setWritableData((byte)CommandDef.W_MACRO, protocolInfoReq);
+            if (false == Protocol.getInstance().setWritableData((byte)CommandDef.W_MACRO, protocolInfoReq))
+            {
+                return false;
+            }
 
             /////////////////////////////////////////////////////////////////////
 
