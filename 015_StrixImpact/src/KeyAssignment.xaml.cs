@@ -267,8 +267,6 @@ namespace StrixImpact
         public void CreateFunctionItem()
         {
             int myChoice = -1;
-            int myShortcut = this.CbWindowsShortcuts.SelectedIndex;
-            int myMultimedia = this.CbMultimedia.SelectedIndex;
 
             // Read before Items.Clear resets the selection to -1.
             myChoice = this.CbMouseFunction.SelectedIndex;
@@ -287,6 +285,7 @@ namespace StrixImpact
             CbMouseFunction.SelectedIndex = myChoice;
 
             //WindowsShortcuts
+            myChoice = this.CbWindowsShortcuts.SelectedIndex;
             CbWindowsShortcuts.Items.Clear();            
             for (int index = 0; index < Define.KeyTable.WINDOWS_SHORTCUTS.Length; index++)
             {
@@ -297,9 +296,10 @@ namespace StrixImpact
                     }
                 );
             }            
-            CbWindowsShortcuts.SelectedIndex = myShortcut;
+            CbWindowsShortcuts.SelectedIndex = myChoice;
 
             //Multimedia
+            myChoice = this.CbMultimedia.SelectedIndex;
             CbMultimedia.Items.Clear();
             for (int index = 0; index < Define.KeyTable.MULTIMEDIA.Length; index++)
             {
@@ -310,7 +310,7 @@ namespace StrixImpact
                     }
                 );
             }
-            CbMultimedia.SelectedIndex = myMultimedia;
+            CbMultimedia.SelectedIndex = myChoice;
         }
 
         /// <summary>
