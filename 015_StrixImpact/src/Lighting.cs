@@ -242,12 +242,14 @@ namespace StrixImpact
                 // 순서 주의하시오!@!!@!@@!!!!
                 if (iEffect == 0)
                 {
-                    // Each setValue can raise the panel's TextChanged validation. Once R is set, G
-                    // and B still hold their old or default values, and the check runs against
-                    // that mixed color.
+                    // Each setValue raises the panel's TextChanged validation while G and B may
+                    // still hold their old values, so the flag keeps that mixed color from being
+                    // reverted.
+                    UcStaticColorR.bDoNotTriggerTextChange = true;
                     UcStaticColorR.setValue(iColorR);
                     UcStaticColorG.setValue(iColorG);
                     UcStaticColorB.setValue(iColorB);
+                    UcStaticColorR.bDoNotTriggerTextChange = false;
                     
                     // Stored brightness levels map 0 to 0%, 1 to 25%, 2 to 50% and 3 to 75%. Level
                     // 4, or any other number, falls to 100%. For example, the 4 written by
@@ -263,9 +265,11 @@ namespace StrixImpact
                 }
                 else if (iEffect == 1)
                 {
+                    UcBreathingColorR.bDoNotTriggerTextChange = true;
                     UcBreathingColorR.setValue(iColorR);
                     UcBreathingColorG.setValue(iColorG);
                     UcBreathingColorB.setValue(iColorB);
+                    UcBreathingColorR.bDoNotTriggerTextChange = false;
                     
                     switch (iBrightness)
                     {
@@ -295,9 +299,11 @@ namespace StrixImpact
                 }
                 else if (iEffect == 4)
                 {
+                    UcReactiveColorR.bDoNotTriggerTextChange = true;
                     UcReactiveColorR.setValue(iColorR);
                     UcReactiveColorG.setValue(iColorG);
                     UcReactiveColorB.setValue(iColorB);
+                    UcReactiveColorR.bDoNotTriggerTextChange = false;
                     
                     switch (iBrightness)
                     {
@@ -358,6 +364,9 @@ namespace StrixImpact
 
             // All three channels share one handler, so a change to any channel revalidates the
             // whole R,G,B triple.
+            UcStaticColorR.TbColor.TextChanged -= StaticColorNumUpDown_TextChanged;
+            UcStaticColorG.TbColor.TextChanged -= StaticColorNumUpDown_TextChanged;
+            UcStaticColorB.TbColor.TextChanged -= StaticColorNumUpDown_TextChanged;
             UcStaticColorR.TbColor.TextChanged += StaticColorNumUpDown_TextChanged;
             UcStaticColorG.TbColor.TextChanged += StaticColorNumUpDown_TextChanged;
             UcStaticColorB.TbColor.TextChanged += StaticColorNumUpDown_TextChanged;
@@ -366,6 +375,9 @@ namespace StrixImpact
             UcBreathingColorG.setColorName("G");
             UcBreathingColorB.setColorName("B");
 
+            UcBreathingColorR.TbColor.TextChanged -= BreathingColorNumUpDown_TextChanged;
+            UcBreathingColorG.TbColor.TextChanged -= BreathingColorNumUpDown_TextChanged;
+            UcBreathingColorB.TbColor.TextChanged -= BreathingColorNumUpDown_TextChanged;
             UcBreathingColorR.TbColor.TextChanged += BreathingColorNumUpDown_TextChanged;
             UcBreathingColorG.TbColor.TextChanged += BreathingColorNumUpDown_TextChanged;
             UcBreathingColorB.TbColor.TextChanged += BreathingColorNumUpDown_TextChanged;
@@ -378,6 +390,9 @@ namespace StrixImpact
             UcReactiveColorG.setColorName("G");
             UcReactiveColorB.setColorName("B");
 
+            UcReactiveColorR.TbColor.TextChanged -= ReactiveColorNumUpDown_TextChanged;
+            UcReactiveColorG.TbColor.TextChanged -= ReactiveColorNumUpDown_TextChanged;
+            UcReactiveColorB.TbColor.TextChanged -= ReactiveColorNumUpDown_TextChanged;
             UcReactiveColorR.TbColor.TextChanged += ReactiveColorNumUpDown_TextChanged;
             UcReactiveColorG.TbColor.TextChanged += ReactiveColorNumUpDown_TextChanged;
             UcReactiveColorB.TbColor.TextChanged += ReactiveColorNumUpDown_TextChanged;
