@@ -33,6 +33,12 @@ namespace StrixImpact
         //use for language
         public static int LANGUAGE_CODE = 0;
 
+        private static RegistryKey NextKey(RegistryKey parent, RegistryKey child)
+        {
+            if (parent != Registry.CurrentUser) parent.Close();
+            return child;
+        }
+
         /// <summary>
         /// Decides whether to offer an optional firmware update. It returns false while an update
         /// is running, when the registry setting disables checks, or when the normal-mode HID
@@ -46,30 +52,33 @@ namespace StrixImpact
             // Creates the two-level key under HKCU\Software if it is missing, so the OpenSubKey
             // chains below find it. Each chain starts again from Registry.CurrentUser.
             RegistryKey hkcu = Registry.CurrentUser;
-            hkcu = hkcu.OpenSubKey("Software", true);
-            hkcu = hkcu.CreateSubKey("BRIVERIA");
+            hkcu = NextKey(hkcu, hkcu.OpenSubKey("Software", true));
+            hkcu = NextKey(hkcu, hkcu.CreateSubKey("BRIVERIA"));
 
-            hkcu = Registry.CurrentUser;
-            hkcu = hkcu.OpenSubKey("Software", true);
-            hkcu = hkcu.OpenSubKey("BRIVERIA", true);
-            hkcu = hkcu.CreateSubKey("ROG Armoury");
+            hkcu = NextKey(hkcu, Registry.CurrentUser);
+            hkcu = NextKey(hkcu, hkcu.OpenSubKey("Software", true));
+            hkcu = NextKey(hkcu, hkcu.OpenSubKey("BRIVERIA", true));
+            hkcu = NextKey(hkcu, hkcu.CreateSubKey("ROG Armoury"));
 
-            hkcu = Registry.CurrentUser;
-            hkcu = hkcu.OpenSubKey("Software", true);
-            hkcu = hkcu.OpenSubKey("BRIVERIA", true);
-            hkcu = hkcu.OpenSubKey("ROG Armoury", true);
+            hkcu = NextKey(hkcu, Registry.CurrentUser);
+            hkcu = NextKey(hkcu, hkcu.OpenSubKey("Software", true));
+            hkcu = NextKey(hkcu, hkcu.OpenSubKey("BRIVERIA", true));
+            hkcu = NextKey(hkcu, hkcu.OpenSubKey("ROG Armoury", true));
 
-            hkcu = Registry.CurrentUser;
-            hkcu = hkcu.OpenSubKey("Software", true);
-            hkcu = hkcu.OpenSubKey("BRIVERIA", true);
-            hkcu = hkcu.OpenSubKey("ROG Armoury", true);
+            hkcu = NextKey(hkcu, Registry.CurrentUser);
+            hkcu = NextKey(hkcu, hkcu.OpenSubKey("Software", true));
+            hkcu = NextKey(hkcu, hkcu.OpenSubKey("BRIVERIA", true));
+            hkcu = NextKey(hkcu, hkcu.OpenSubKey("ROG Armoury", true));
+
+            object checkFirmware = hkcu.GetValue("CheckFirmware");
+            hkcu.Close();
 
             // Only the exact text FALSE disables checking. A missing value or any other text, such
             // as lower-case false, lets the check go on.
-            if (hkcu.GetValue("CheckFirmware") != null)
+            if (checkFirmware != null)
             {
                 //DisbleFWupdate
-                if (hkcu.GetValue("CheckFirmware").ToString() == "FALSE")
+                if (checkFirmware.ToString() == "FALSE")
                 {
                     return false;
                 }
