@@ -83,6 +83,7 @@ namespace StrixImpact
         {
             // A positive Delta, with the wheel turned away from the user, adds 1, and any other
             // Delta subtracts 1. Neither step goes past 0 or 255.
+            getValue();
             if (e.Delta > 0)
             {
                 if (Convert.ToInt32(TbColor.Text) >= MAX)
@@ -103,6 +104,7 @@ namespace StrixImpact
         /// </summary>
         public void OnClick(object sender, EventArgs e)
         {
+            getValue();
             if (sender == BtnUp)
             {
                 TbColor.Text = (Convert.ToInt32(TbColor.Text) + 1).ToString();            
