@@ -161,22 +161,31 @@ namespace MainPage
             // created under Software first, then ROG Armoury under it. CreateSubKey leaves an
             // existing key untouched, so running this on every start does no harm.
             Regkey = Registry.CurrentUser;
-            Regkey = Regkey.OpenSubKey("Software", true);               
-            Regkey = Regkey.CreateSubKey("BRIVERIA");
+            RegistryKey Parent = Regkey.OpenSubKey("Software", true);
+            Regkey = Parent.CreateSubKey("BRIVERIA");
+            Parent.Close();
+            Regkey.Close();
 
             // The chain starts again from HKEY_CURRENT_USER, this time opening BRIVERIA for
             // writing so that ROG Armoury can be created beneath it.
             Regkey = Registry.CurrentUser;
-            Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("BRIVERIA", true);
-            Regkey = Regkey.CreateSubKey("ROG Armoury");
+            Parent = Regkey.OpenSubKey("Software", true);
+            Regkey = Parent.OpenSubKey("BRIVERIA", true);
+            Parent.Close();
+            Parent = Regkey;
+            Regkey = Parent.CreateSubKey("ROG Armoury");
+            Parent.Close();
+            Regkey.Close();
 
             // This final walk leaves Regkey on the ROG Armoury key, opened for writing. SetValue
             // in the try block needs that write access.
             Regkey = Registry.CurrentUser;
-            Regkey = Regkey.OpenSubKey("Software", true);
-            Regkey = Regkey.OpenSubKey("BRIVERIA", true);
-            Regkey = Regkey.OpenSubKey("ROG Armoury", true);
+            Parent = Regkey.OpenSubKey("Software", true);
+            Regkey = Parent.OpenSubKey("BRIVERIA", true);
+            Parent.Close();
+            Parent = Regkey;
+            Regkey = Parent.OpenSubKey("ROG Armoury", true);
+            Parent.Close();
 
       
             // The stored value is the plain number (as Lan.Language writes and reads it). A value
@@ -331,10 +340,7 @@ namespace MainPage
                     Text_12 = "Il firmware del dispositivo sta per essere aggiornato. Per continuare clicca su AVANTI.";
                     
                     break;
-                // Two unrelated primary languages, 0x12 and 0x2A, share the same block of text
-                // here.
                 case 1042:  //0x0412
-                case 1066:  //0x042A
                     Text_10 = "ROG 업데이트 도구";
                     Text01 = "마우스를 분리한 후 다시 연결하여 펌웨어 업데이트를 계속하십시오.";
                     Text02 = "마우스가 없습니다. ROG 마우스를 다시 연결하십시오.";
