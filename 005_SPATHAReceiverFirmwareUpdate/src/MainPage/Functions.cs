@@ -40,7 +40,7 @@ namespace MainPage
             if ((Version >= 0x1800 && Version <= 0x1899) || (Version >= 0x2000 && Version <= 0x2099))
             {
                 str = new string[] { "重新啟動滑鼠", "載入新設定值", "停止執行Script", "進入功能測試模式", "退出功能測試模式", "關閉所有LED燈號", "開啟所有LED燈號", "關閉單一LED燈號", "開啟單一LED燈號", "重新讀取LED設定", "切換滑鼠組態設定" };
-                FeatureArr = new string[] { "00,C4,01", "00,C4,00", "00,C4,02", "00,C4,06,01", "00,C4,06,00", "00,C4,03,03,00", "00,C4,03,03,01", "00,C4,03,00 ", "00,C4,03,01,", "00,C4,03,03,03", "00,C4,07," };
+                FeatureArr = new string[] { "00,C4,01", "00,C4,00", "00,C4,02", "00,C4,06,01", "00,C4,06,00", "00,C4,03,03,00", "00,C4,03,03,01", "00,C4,03,00,", "00,C4,03,01,", "00,C4,03,03,03", "00,C4,07," };
                 ReportID = 0x00;
                 eepromlength = 0x4000;
                 FlashCommand = "00,C4,03,03,00";
@@ -294,8 +294,12 @@ namespace MainPage
             if (DevicePath.ToString().Length > 0x0)
             {
                 HIDFunction.GetDevice(DevicePath, 0x0);
-                // The report length always comes from the capabilities of the device just opened,
-                // so SFBuffer must be at least that long.
+                // The report length always comes from the capabilities of the device just opened;
+                // a shorter SFBuffer is padded with zeros to that length.
+                if (SFBuffer.Length < HIDFunction.OpenCapabilities.FeatureReportByteLength)
+                {
+                    Array.Resize(ref SFBuffer, HIDFunction.OpenCapabilities.FeatureReportByteLength);
+                }
                 result = NativeMethods.HidD_SetFeature(HIDFunction.OpenHIDHandle, SFBuffer, (uint)HIDFunction.OpenCapabilities.FeatureReportByteLength);
                 // The delay comes before the handle is closed, so the device gets CommandDelay ms
                 // before the next command can open it.
@@ -807,11 +811,11 @@ namespace MainPage
         {
             string strTemp = string.Empty;
             byte ReportID = 0x0;
-            // The 2200 in the lower bound is decimal, not hex, so the second range actually starts
-            // at 0x898. Versions outside both ranges use report ID 0.
+            // The second range is 0x2200 through 0x2299. Versions outside both ranges use report
+            // ID 0.
             if (HIDFunction.Attributes.VersionNumber >= 0x2301 && HIDFunction.Attributes.VersionNumber <= 0x2399)
                 ReportID = 0x6;
-            else if (HIDFunction.Attributes.VersionNumber >= 2200 && HIDFunction.Attributes.VersionNumber <= 0x2299)
+            else if (HIDFunction.Attributes.VersionNumber >= 0x2200 && HIDFunction.Attributes.VersionNumber <= 0x2299)
                 ReportID = 0x7;
             int CountForRetry = 0x0;
             byte[] FFBuffer;
