@@ -601,7 +601,7 @@ namespace GLADIUS
                     {
                         SPATHAHID.NativeMethods.HidD_GetPreparsedData(hidHandle, ref ptrToken);
                         SPATHAHID.NativeMethods.HidP_GetCaps(ptrToken, ref Capabilities);
-                        SPATHAHID.NativeMethods.HidD_FreePreparsedData(ref ptrToken);
+                        SPATHAHID.NativeMethods.HidD_FreePreparsedData(ptrToken);
                     }
                     SPATHAHID.NativeMethods.CloseHandle(hidHandle);
 

@@ -291,7 +291,7 @@ namespace MainPage
 
                     NativeMethods.HidP_GetCaps(PreparsedData2, ref OpenCapabilities);
 
-                    NativeMethods.HidD_FreePreparsedData(ref PreparsedData2);
+                    NativeMethods.HidD_FreePreparsedData(PreparsedData2);
                 }
             }
             catch (AccessViolationException)

@@ -107,7 +107,7 @@ namespace MainPage
         internal static extern bool HidD_GetPreparsedData(IntPtr HidDeviceObject, ref IntPtr PreparsedData);
 
         [DllImport("hid.dll")]
-        internal static extern bool HidD_FreePreparsedData(ref IntPtr PreparsedData);
+        internal static extern bool HidD_FreePreparsedData(IntPtr PreparsedData);
 
         [DllImport("hid.dll")]
         internal static extern int HidP_GetCaps(IntPtr PreparsedData, ref HidCaps Capabilities);

@@ -474,7 +474,7 @@ namespace OBSALIX
                     {
                         SPATHAHID.NativeMethods.HidD_GetPreparsedData(Handle1, ref PreparsedData);
                         SPATHAHID.NativeMethods.HidP_GetCaps(PreparsedData, ref c);
-                        SPATHAHID.NativeMethods.HidD_FreePreparsedData(ref PreparsedData);
+                        SPATHAHID.NativeMethods.HidD_FreePreparsedData(PreparsedData);
                     }
                     SPATHAHID.NativeMethods.CloseHandle(Handle1);
 
