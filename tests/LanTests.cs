@@ -21,6 +21,16 @@ namespace Tests
         }
 
         [Fact]
+        public void ALanguageWithoutItsOwnTextsGetsTheEnglishOnes()
+        {
+            Language.LanguageSelect(1033, false);
+            string english = Language.Text102;
+            Assert.Equal(1066, Language.LanguageSelect(1066, false));
+            Assert.Equal(english, Language.Text102);
+            Language.LanguageSelect(1033, false);
+        }
+
+        [Fact]
         public void AnEnglishTextMapsToTheSelectedLanguage()
         {
             Language.LanguageSelect(1033, false);

@@ -17,12 +17,18 @@ namespace Tests
                 .Where(f => f.FieldType == typeof(string[])).Select(f => (string[])f.GetValue(null)).ToArray();
         }
 
+        static string[] SharedCodes(string[][] rows)
+        {
+            return rows.Where(r => r.Length > 2).GroupBy(r => r[2]).Where(g => g.Count() > 1).Select(g => g.Key).OrderBy(k => k).ToArray();
+        }
+
         [Theory]
         [InlineData(0x0407, "B1C", "Z")]
         [InlineData(0x0407, "B2D", "ß")]
         [InlineData(0x040C, "B04", "Q")]
         [InlineData(0x0809, "B31", "#")]
         [InlineData(0, "B31", "\\")]
+        [InlineData(0x0816, "B30", "´")]
         public void LanguageSelectLoadsTheLayoutKeepingPositionsAndScanCodes(int hkl, string field, string label)
         {
             M.LanguageSelect(IntPtr.Zero);
@@ -30,6 +36,8 @@ namespace Tests
             M.LanguageSelect((IntPtr)hkl);
             string[][] now = Rows();
             Assert.Equal(121, now.Length);
+            // Only the rows that share a virtual-key code in the default layout may share one.
+            Assert.Equal(SharedCodes(def), SharedCodes(now));
             Assert.Equal(label, ((string[])typeof(M).GetField(field, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))[0]);
             for (int i = 0; i < now.Length; i++)
             {

@@ -62,6 +62,13 @@ namespace Tests
         }
 
         [Fact]
+        public void TheFirmwareVersionIsEmptyWithNoMouse()
+        {
+            Mouse();
+            Assert.Equal(string.Empty, Interface.getInstance().getFwVersion());
+        }
+
+        [Fact]
         public void ChangeKeyRemapsTheButton()
         {
             Protocol p = Mouse();
