@@ -1,6 +1,6 @@
 /*
  * Declarations part of Macro.Macro: the fields and the nested Macrox that the other parts
- * (Macro.cs, Macro.2.cs, Macro.3.cs, Macros.cs) use. No first-commit file held it; shapes follow
+ * (Macro.cs, Macro.KeyData.cs, Macro.Layouts.cs, Macros.cs) use. No first-commit file held it; shapes follow
  * the recorder in 005's MainPage/Macro.cs. Nothing here touches WinForms or a native call.
  */
 using System;

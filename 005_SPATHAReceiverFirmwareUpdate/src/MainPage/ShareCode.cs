@@ -7,7 +7,7 @@ namespace MainPage
     /// </summary>
     internal static class ShareCode
     {
-        // 0b05: the vendor id the GLADIUS window checks (AK47.3 "VID_0B05") and writes back in
+        // 0b05: the vendor id the GLADIUS window checks (AK47.ListsAndSettings.cs, "VID_0B05") and writes back in
         // rewriteusbinfo; 12cf: the ISP receiver path the 005 update dialog tests for.
         internal static string[] VIDAry = { "vid_0b05", "vid_12cf" };
         // 181a: the product id rewriteusbinfo writes; 181b: the one the GLADIUS window checks;
