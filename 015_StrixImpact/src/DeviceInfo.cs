@@ -30,8 +30,8 @@ namespace StrixImpact
         /// list holds only devices present right now, listed by interface class rather than by
         /// setup class.
         /// </summary>
-        protected const int DIGCF_PRESENT         = (int)0x02;
-        protected const int DIGCF_DEVICEINTERFACE = (int)0x10;
+        protected const int DIGCF_PRESENT         = 0x02;
+        protected const int DIGCF_DEVICEINTERFACE = 0x10;
         public const uint FILE_FLAG_OVERLAPPED = 0x40000000;	// overlapped operation
         protected const uint OPEN_EXISTING = 3;
         public const uint FILE_SHARE_WRITE = 0x02;
@@ -262,7 +262,7 @@ namespace StrixImpact
                 bResult = SetupDiEnumDeviceInterfaces
                     (nDeviceList, 0, ref gHid, (UInt32)nIndex, ref oInterface);
 
-                UInt32 GetLastEN = GetLastError();
+                UInt32 nLastError = GetLastError();
 
                 if (bResult)
                 {
@@ -347,7 +347,7 @@ namespace StrixImpact
                 bResult = SetupDiEnumDeviceInterfaces
                     (nDeviceList, 0, ref gHid, (UInt32)nIndex, ref oInterface);
 
-                UInt32 GetLastEN = GetLastError();
+                UInt32 nLastError = GetLastError();
 
                 if (bResult)
                 {

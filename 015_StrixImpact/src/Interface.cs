@@ -72,7 +72,7 @@ namespace StrixImpact
         /// The timer treats -1 as meaning ISP.exe is still running. upgrade_thread sets this to
         /// Define.RETURN_CODE_DEFAULT before the launch and to the process exit code afterwards.
         /// </summary>
-        private int m_iReturnCode = -1;
+        private int m_iReturnCode = Define.RETURN_CODE_DEFAULT;
 
         [DllImport("kernel32", CharSet = CharSet.Unicode)]
         private static extern int WritePrivateProfileString(string section,
@@ -528,14 +528,14 @@ namespace StrixImpact
         /// </summary>
         private void UpdateFwProgressTimer(object sender, ElapsedEventArgs e)
         {
-            if ((int)m_iReturnCode == -1)
+            if (m_iReturnCode == Define.RETURN_CODE_DEFAULT)
             {
                 if (m_nCountFwUpdateProgress < Define.PROGRESS_PRIMARY_FW - 1)
                 {
                     upgradeCallback(m_nCountFwUpdateProgress++, StatusDef.UPGRADE_FW_DOWNLOAD);
                 }
             }
-            else if ((int)m_iReturnCode == 0 || (int)m_iReturnCode == (int)Define.RETURN_CODE_BUILD_TOOL_ITSELF)
+            else if (m_iReturnCode == 0 || m_iReturnCode == Define.RETURN_CODE_BUILD_TOOL_ITSELF)
             {
                 // The timer is stopped before the long sleep, so no further ticks report while
                 // completion is delayed.
@@ -568,7 +568,7 @@ namespace StrixImpact
 
             //! --
             // 1. Return code received from ISP which returns when ISP process is killed
-            m_iReturnCode = (int)Define.RETURN_CODE_DEFAULT;
+            m_iReturnCode = Define.RETURN_CODE_DEFAULT;
 
             //! --
             // 2. Progress value reported while ISP is running

@@ -699,16 +699,16 @@ namespace StrixImpact
         #region Button Event
         private void Button_Click(object sender, EventArgs e)
         {
-            Button m_Button = (Button)sender;
+            Button button = (Button)sender;
 
             // Default only resets the UI, so Save is enabled to let the user persist the reset
             // values.
-            if (m_Button == BtnDefault)
+            if (button == BtnDefault)
             {
                 DefaultEffect();
                 BtnSave.IsEnabled = true;
             }
-            else if (m_Button == BtnSave)
+            else if (button == BtnSave)
             {
                 // After sending, Save is disabled until some handler reports a new change.
                 SaveEffect();
@@ -718,13 +718,13 @@ namespace StrixImpact
 
         private void rgbButton_Click(object sender, EventArgs e)
         {
-            Button m_Button = (Button)sender;
+            Button button = (Button)sender;
 
             // Each preset button writes a pure channel at 255. While R, G and B are set one at a
             // time, the suppress flag on the R control stops the panel's TextChanged handler from
             // reverting the in-between colors. That handler reads only the R control's flag, so
             // setting it there covers all three writes.
-            if (m_Button == StaticImglight_r)
+            if (button == StaticImglight_r)
             {
                 UcStaticColorR.bDoNotTriggerTextChange = true;
                 UcStaticColorR.setValue(255);
@@ -734,7 +734,7 @@ namespace StrixImpact
                 // final color.
                 UcStaticColorR.bDoNotTriggerTextChange = false;
             }
-            else if (m_Button == StaticImglight_g)
+            else if (button == StaticImglight_g)
             {
                 UcStaticColorR.bDoNotTriggerTextChange = true;
                 UcStaticColorR.setValue(0);
@@ -742,7 +742,7 @@ namespace StrixImpact
                 UcStaticColorB.setValue(0);
                 UcStaticColorR.bDoNotTriggerTextChange = false;
             }
-            else if (m_Button == StaticImglight_b)
+            else if (button == StaticImglight_b)
             {
                 UcStaticColorR.bDoNotTriggerTextChange = true;
                 UcStaticColorR.setValue(0);
@@ -750,7 +750,7 @@ namespace StrixImpact
                 UcStaticColorB.setValue(255);
                 UcStaticColorR.bDoNotTriggerTextChange = false;
             }
-            else if (m_Button == BreathingImglight_r)
+            else if (button == BreathingImglight_r)
             {
                 // Breathing presets use the same flag pattern on UcBreathingColorR.
                 UcBreathingColorR.bDoNotTriggerTextChange = true;
@@ -759,7 +759,7 @@ namespace StrixImpact
                 UcBreathingColorB.setValue(0);
                 UcBreathingColorR.bDoNotTriggerTextChange = false;
             }
-            else if (m_Button == BreathingImglight_g)
+            else if (button == BreathingImglight_g)
             {
                 UcBreathingColorR.bDoNotTriggerTextChange = true;
                 UcBreathingColorR.setValue(0);
@@ -767,7 +767,7 @@ namespace StrixImpact
                 UcBreathingColorB.setValue(0);
                 UcBreathingColorR.bDoNotTriggerTextChange = false;
             }
-            else if (m_Button == BreathingImglight_b)
+            else if (button == BreathingImglight_b)
             {
                 UcBreathingColorR.bDoNotTriggerTextChange = true;
                 UcBreathingColorR.setValue(0);
@@ -775,7 +775,7 @@ namespace StrixImpact
                 UcBreathingColorB.setValue(255);
                 UcBreathingColorR.bDoNotTriggerTextChange = false;
             }
-            else if (m_Button == ReactiveImglight_r)
+            else if (button == ReactiveImglight_r)
             {
                 // Reactive presets use the same flag pattern on UcReactiveColorR.
                 UcReactiveColorR.bDoNotTriggerTextChange = true;
@@ -784,7 +784,7 @@ namespace StrixImpact
                 UcReactiveColorB.setValue(0);
                 UcReactiveColorR.bDoNotTriggerTextChange = false;
             }
-            else if (m_Button == ReactiveImglight_g)
+            else if (button == ReactiveImglight_g)
             {
                 UcReactiveColorR.bDoNotTriggerTextChange = true;
                 UcReactiveColorR.setValue(0);
@@ -792,7 +792,7 @@ namespace StrixImpact
                 UcReactiveColorB.setValue(0);
                 UcReactiveColorR.bDoNotTriggerTextChange = false;
             }
-            else if (m_Button == ReactiveImglight_b)
+            else if (button == ReactiveImglight_b)
             {
                 UcReactiveColorR.bDoNotTriggerTextChange = true;
                 UcReactiveColorR.setValue(0);

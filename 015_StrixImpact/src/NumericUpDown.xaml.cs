@@ -35,12 +35,12 @@ namespace StrixImpact
         public void setValue(int iValue)
         {
             if (iValue <= 0)
-                TbColor.Text = ((int)(0)).ToString();
+                TbColor.Text = 0.ToString();
             else if (iValue >= MAX)
-                TbColor.Text = ((int)(MAX)).ToString();
+                TbColor.Text = MAX.ToString();
 
             else
-                TbColor.Text = ((int)(iValue)).ToString();
+                TbColor.Text = iValue.ToString();
         }
 
         /// <summary>
@@ -114,9 +114,9 @@ namespace StrixImpact
                 TbColor.Text = (Convert.ToInt32(TbColor.Text) - 1).ToString();
             }
             if (Convert.ToInt32(TbColor.Text) <= 0)
-                TbColor.Text = ((int)(0)).ToString();
+                TbColor.Text = 0.ToString();
             if (Convert.ToInt32(TbColor.Text) >= MAX)
-                TbColor.Text = ((int)(MAX)).ToString();
+                TbColor.Text = MAX.ToString();
         }
     }
 }
