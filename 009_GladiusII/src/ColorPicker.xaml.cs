@@ -323,8 +323,8 @@ namespace GladiusII
             {
                 pointT.X = 0;
             }
-            InnerSelector.SetValue(Canvas.LeftProperty, (double)(pointT.X - INNER_BUTTON_RADIUS));
-            InnerSelector.SetValue(Canvas.TopProperty, (double)(pointT.Y - INNER_BUTTON_RADIUS));
+            InnerSelector.SetValue(Canvas.LeftProperty, pointT.X - INNER_BUTTON_RADIUS);
+            InnerSelector.SetValue(Canvas.TopProperty, pointT.Y - INNER_BUTTON_RADIUS);
 
             return pointT;
         }

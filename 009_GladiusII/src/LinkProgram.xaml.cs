@@ -78,8 +78,8 @@ namespace GladiusII
             if (_isDragging)
             {
                 var mouseLocation = e.GetPosition(this.Parent as UIElement);
-                Canvas.SetLeft(this, (double)(mouseLocation.X - _mouseLocationWithinMe.X));
-                Canvas.SetTop(this, (double)(mouseLocation.Y - _mouseLocationWithinMe.Y));
+                Canvas.SetLeft(this, mouseLocation.X - _mouseLocationWithinMe.X);
+                Canvas.SetTop(this, mouseLocation.Y - _mouseLocationWithinMe.Y);
             }
         }
         public void SetProfile(string strProfileName, int iProfileIndex)

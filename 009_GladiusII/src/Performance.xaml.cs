@@ -98,10 +98,10 @@ namespace GladiusII
 
         private void LoadDefault()
         {
-            Protocol.getInstance().SetPerformance(MouseFunction.DPI_1, Convert.ToInt32(15));
-            Protocol.getInstance().SetPerformance(MouseFunction.DPI_2, Convert.ToInt32(3));
-            Protocol.getInstance().SetPerformance(MouseFunction.POLLING_RATE, Convert.ToInt32(2));
-            Protocol.getInstance().SetPerformance(MouseFunction.BUTTON_RESPONSE, Convert.ToInt32(2));
+            Protocol.getInstance().SetPerformance(MouseFunction.DPI_1, 15);
+            Protocol.getInstance().SetPerformance(MouseFunction.DPI_2, 3);
+            Protocol.getInstance().SetPerformance(MouseFunction.POLLING_RATE, 2);
+            Protocol.getInstance().SetPerformance(MouseFunction.BUTTON_RESPONSE, 2);
             Protocol.getInstance().SetPerformance(MouseFunction.ANGLE_SNAPPING, 0);
             Protocol.getInstance().SetPerformance(MouseFunction.ACCELERATION, 0);
             Protocol.getInstance().SetPerformance(MouseFunction.DECELERATION, 0);

@@ -642,7 +642,7 @@ namespace P302
                     // the embedded image. Buttons use offsets 79–128, performance 0–9 plus 24,
                     // lighting 25–48 and calibration 10–14. Nothing reaches the device until
                     // Write.
-                    for (int i = NowProfile * 256 + 79; i < NowProfile * 256 + 79 + 50; i++)
+                    for (int i = NowProfile * 256 + B1; i < NowProfile * 256 + B1 + 50; i++)
                     {
                         ProfileData[i] = P302.Properties.Resources.EEPROM[i];
                     }
@@ -1336,7 +1336,7 @@ namespace P302
             {
                 TB.Text = new System.Text.RegularExpressions.Regex("[^0-9]").Replace(TB.Text, "");
                 // 7200 / 50 = 144, the slider maximum, so the stored byte never exceeds 144.
-                if (Convert.ToInt32(Convert.ToInt32(TB.Text)) > 7200) TB.Text = "7200";
+                if (Convert.ToInt32(TB.Text) > 7200) TB.Text = "7200";
                 // Integer division rounds down, so 1630 gives 32. A value under 50 gives 0 and is
                 // raised to 1, the slider minimum.
                 byte Temp = (byte)((Convert.ToInt32(TB.Text) / 50));
@@ -1372,7 +1372,7 @@ namespace P302
             try
             {
                 TB.Text = new System.Text.RegularExpressions.Regex("[^0-9]").Replace(TB.Text, "");
-                if (Convert.ToInt32(Convert.ToInt32(TB.Text)) < 50) TB.Text = "50";
+                if (Convert.ToInt32(TB.Text) < 50) TB.Text = "50";
                 // On leaving the box the value is floored to a multiple of 50, with 50 as the
                 // least: 1630 becomes 1600, and 20 becomes 50. The 7200 cap comes from
                 // DPITEXT_TextChanged, which runs again on this assignment.
@@ -2662,7 +2662,7 @@ namespace P302
             {
                 // Remove keeps length / 2 characters. A length whose half exceeds 23, such as
                 // erased 0xFF, throws, and the radio keeps its previous label.
-                Profile1.Content = System.Text.Encoding.Unicode.GetString(NewName).Remove((int)(ProfileData[465] / 2));
+                Profile1.Content = System.Text.Encoding.Unicode.GetString(NewName).Remove(ProfileData[465] / 2);
                 // The uppercase default and an empty name are both shown as "Profile1".
                 if (Profile1.Content.ToString() == "PROFILE1" || Profile1.Content.ToString() == "") 
                     Profile1.Content = "Profile1";
@@ -2675,7 +2675,7 @@ namespace P302
             }
             try
             {
-                this.Profile2.Content = System.Text.Encoding.Unicode.GetString(NewName).Remove((int)(ProfileData[721] / 2));
+                this.Profile2.Content = System.Text.Encoding.Unicode.GetString(NewName).Remove(ProfileData[721] / 2);
                 if (Profile2.Content.ToString() == "PROFILE2" || Profile2.Content.ToString() == "") 
                     Profile2.Content = "Profile2";
                 this.Profile2.ToolTip = Profile2.Content;
@@ -2687,7 +2687,7 @@ namespace P302
             }
             try
             {
-                this.Profile3.Content = System.Text.Encoding.Unicode.GetString(NewName).Remove((int)(ProfileData[977] / 2));
+                this.Profile3.Content = System.Text.Encoding.Unicode.GetString(NewName).Remove(ProfileData[977] / 2);
                 if (Profile3.Content.ToString() == "PROFILE3" || Profile3.Content.ToString() == "") 
                     Profile3.Content = "Profile3";
                 this.Profile3.ToolTip = Profile3.Content;

@@ -1124,8 +1124,7 @@ namespace Pugio
         /// </summary>
         private void CheckLeftOptions(int iButton)
         {
-            int i = iButton;
-            if (keyAssignment[i].CbMouseFunction.SelectedIndex == 0)
+            if (keyAssignment[iButton].CbMouseFunction.SelectedIndex == 0)
             {
                 if (iLeftCount > 1)
                 {
