@@ -44,7 +44,7 @@ namespace ClaymoreAgent
         private static EnterNormalDelegate m_EnterNormal;
         private static LeaveNormalDelegate m_LeaveNormal;
         private static LoadProfileDelegate m_LoadProfile;
-        private static string m_strDllDir = string.Empty;
+        private static string m_strDllPath = string.Empty;
         private static Thread m_thread         = null;
         private static int iFuncId  = 0;
         private static readonly object m_lock = new object();
@@ -67,14 +67,14 @@ namespace ClaymoreAgent
 
         public FanSpeedControl()
         {
-            m_strDllDir = getProgramFilesDir() + "\\ASUS\\AI Suite III\\DIP4\\DIPAwayMode\\DIPDLL\\DIP4FanAction.dll";
+            m_strDllPath = getProgramFilesDir() + "\\ASUS\\AI Suite III\\DIP4\\DIPAwayMode\\DIPDLL\\DIP4FanAction.dll";
 
-            if (!System.IO.File.Exists(m_strDllDir))
+            if (!System.IO.File.Exists(m_strDllPath))
             {
                 m_instance = null;
                 return;
             }
-            m_handle = LoadLibrary(m_strDllDir);
+            m_handle = LoadLibrary(m_strDllPath);
 
             IntPtr pStart = GetProcAddress(m_handle, "Startup");
             FanSpeedControl.m_Start = (StartDelegate)(Marshal.GetDelegateForFunctionPointer( pStart, typeof( StartDelegate)));
@@ -125,7 +125,7 @@ namespace ClaymoreAgent
         {
             try
             {
-                if (!System.IO.File.Exists(m_strDllDir))
+                if (!System.IO.File.Exists(m_strDllPath))
                 {
                     m_bStart = false;
                     return;
@@ -222,8 +222,7 @@ namespace ClaymoreAgent
         {
             StringBuilder strBuilder = new StringBuilder(512);
             GetPrivateProfileString(strSection, strKey, m_strMissing, strBuilder, 512, CONFIG_INI_PATH);
-            string strReturn = strBuilder.ToString();
-            return strReturn;
+            return strBuilder.ToString();
         }
 
         public void setConfig(string strSection, string strKey, string strValue)
@@ -272,8 +271,7 @@ namespace ClaymoreAgent
                 return strPath;
             }
             GetPrivateProfileString(strSection, strKey, "0", strBuilder, 512, PROFILE_INI_PATH);
-            string strReturn = strBuilder.ToString();
-            return strReturn;
+            return strBuilder.ToString();
         }
         public void setProfile(string strSection, string strKey, string strValue)
         {
@@ -364,7 +362,7 @@ namespace ClaymoreAgent
                 { "Num 9", "Num 6", "Num 3", "Num .", "Num *", "", "", ""},
                 { "Num +", "", "Num Enter", "", "Num -", "Vol -", "Vol +", ""}
             };
-            KEY_CODE = new int[16, 8]
+            KEY_CODE = new int[COL, ROW]
             {
                 { 0x29, 0x35, 0x2B, 0x39, 0xE1, 0xE0, 0x1E, 0x1F},
                 { 0x3A, 0x20, 0x08, 0x07, 0x1B, 0x06, 0x14, 0x1A},
@@ -383,7 +381,7 @@ namespace ClaymoreAgent
                 { 0x61, 0x5E, 0x5B, 0x63, 0x55, 0x00, 0x00, 0x00},
                 { 0x57, 0x00, 0x58, 0x00, 0x56, 0x00, 0x00, 0x00},
             };
-            VIRTUAL_KEY_CODE = new int[16, 8]
+            VIRTUAL_KEY_CODE = new int[COL, ROW]
             {
                 { 0x1B, 0xC0, 0x09, 0x14, 0xA0, 0xA2, 0x31, 0x32},
                 { 0x70, 0x33, 0x45, 0x44, 0x58, 0x43, 0x51, 0x57},

@@ -65,9 +65,9 @@ namespace Lan
                         {
                             if (p.Items[j].GetType().Name == "ListBoxItem")
                             {
-                                ListBoxItem cbi = (ListBoxItem)p.Items[j];
-                                cbi.FontFamily = new System.Windows.Media.FontFamily(FontName);
-                                cbi.Content = PathTextUI(cbi.Content.ToString());
+                                ListBoxItem lbi = (ListBoxItem)p.Items[j];
+                                lbi.FontFamily = new System.Windows.Media.FontFamily(FontName);
+                                lbi.Content = PathTextUI(lbi.Content.ToString());
                             }
                         }
                     }

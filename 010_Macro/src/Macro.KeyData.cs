@@ -11,8 +11,8 @@ namespace Macro
     {
         public static string[] GetKeyData(byte Data)
         {
-            System.Windows.Forms.InputLanguageCollection ILC;
-            ILC = System.Windows.Forms.InputLanguage.InstalledInputLanguages;
+            System.Windows.Forms.InputLanguageCollection installedInputLanguages;
+            installedInputLanguages = System.Windows.Forms.InputLanguage.InstalledInputLanguages;
             LanguageSelect(System.Windows.Forms.InputLanguage.CurrentInputLanguage.Handle);
             string Data1 = string.Empty;
             string Data2 = string.Empty;
@@ -927,10 +927,8 @@ namespace Macro
 
 
 
-        public static string[] GetMouseData(int Data, int Data2)
+        public static string[] GetMouseData(int Data, int WheelDelta)
         {
-            string Data1 = string.Empty;
-            string Data3 = string.Empty;
             Datax = System.Convert.ToString(Data, 2);
             switch (Data)
             {
@@ -955,11 +953,11 @@ namespace Macro
                 case 0x0200:
                     return new string[4] { BFF7[0], S76, BFF7[2], BFF7[3] };
                 case 0x0400:
-                    if (Data2 == -120)
+                    if (WheelDelta == -120)
                     {
                         return new string[4] { BFF1[0], S76, BFF1[2], BFF1[3] };
                     }
-                    else if (Data2 == 120)
+                    else if (WheelDelta == 120)
                     {
                         return new string[4] { BFF2[0], S76, BFF2[2], BFF2[3] };
                     }

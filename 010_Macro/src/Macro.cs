@@ -14,8 +14,7 @@ namespace Macro
         public static short GetIMELan()
         {
             InputLanguageCollection installedInputLanguages = InputLanguage.InstalledInputLanguages;
-            short num = (short) ((int) InputLanguage.CurrentInputLanguage.Handle);
-            return num;
+            return (short) ((int) InputLanguage.CurrentInputLanguage.Handle);
         }
 
         public static int GetVisualKeyCode(int ScanCode, string C)
@@ -1038,7 +1037,7 @@ namespace Macro
                     }
                     else if ((Convert.ToInt32(KeyboardData[2][1]) == 1) || (Convert.ToInt32(KeyboardData[2][1]) == 5) || (Convert.ToInt32(KeyboardData[2][1]) == 3))
                     {
-                        strArray = GetKeyData(Convert.ToByte((int) (Convert.ToInt32(strArray[1], 0x10) + 0x80)));
+                        strArray = GetKeyData(Convert.ToByte(Convert.ToInt32(strArray[1], 0x10) + 0x80));
                     }
                     else if (Convert.ToInt32(KeyboardData[2][1]) == 2)
                     {
@@ -1062,11 +1061,11 @@ namespace Macro
                     }
                     MacroCount++;
                 }
-                for (int index = 0; KeyboardData.Length > index; index++)
+                for (int listIndex = 0; KeyboardData.Length > listIndex; listIndex++)
                 {
-                    for (int num2 = 0; KeyboardData[index].Count > num2; num2++)
+                    for (int itemIndex = 0; KeyboardData[listIndex].Count > itemIndex; itemIndex++)
                     {
-                        KeyboardDatax[index][num2] = KeyboardData[index][num2];
+                        KeyboardDatax[listIndex][itemIndex] = KeyboardData[listIndex][itemIndex];
                     }
                 }
                 return macrox;
@@ -1104,11 +1103,11 @@ namespace Macro
                 }
                 MacroCount++;
             }
-            for (int num3 = 0; KeyboardData.Length > num3; num3++)
+            for (int listIndex = 0; KeyboardData.Length > listIndex; listIndex++)
             {
-                for (int num4 = 0; KeyboardData[num3].Count > num4; num4++)
+                for (int itemIndex = 0; KeyboardData[listIndex].Count > itemIndex; itemIndex++)
                 {
-                    KeyboardDatax[num3][num4] = KeyboardData[num3][num4];
+                    KeyboardDatax[listIndex][itemIndex] = KeyboardData[listIndex][itemIndex];
                 }
             }
             return macrox2;
