@@ -24,7 +24,7 @@ namespace Gladius_II_FW_Update_Tool
 
             if (!isCreate)
             {
-                Environment.Exit((int)ReturnCodes.EXIT);
+                Environment.Exit(ReturnCodes.EXIT);
             }
             
             Update.getInstance().LoadDll();

@@ -168,7 +168,7 @@ namespace Gladius_II_FW_Update_Tool
                 {
                     if (m_iVersion > ORIGINAL_VERSION)
                     {
-                        for (int i = 0; i < 64; i++)
+                        for (int i = 0; i < PACKET_SIZE; i++)
                             if (byteIn[i] != m_byteOutTemp[i])
                             {
                                 m_bWriteToFlash = false;
@@ -570,18 +570,18 @@ namespace Gladius_II_FW_Update_Tool
             }
 
             int iCheckSum = HexStringToInt(strCheckSum);
-            string strXOR = IntToHexString(Math.Abs(256 - iCheckSum));
+            string strComplement = IntToHexString(Math.Abs(256 - iCheckSum));
 
-            if (strXOR.Length < 2)
+            if (strComplement.Length < 2)
             {
-                strXOR = "0" + strXOR;
+                strComplement = "0" + strComplement;
             }
             else
             {
-                strXOR = strXOR.Substring(strXOR.Length - 2, 2);
+                strComplement = strComplement.Substring(strComplement.Length - 2, 2);
             }
 
-            string strResult = "00" + strTemp + "06" + strXOR;
+            string strResult = "00" + strTemp + "06" + strComplement;
 
             return strResult;
         }
@@ -705,9 +705,9 @@ namespace Gladius_II_FW_Update_Tool
                 // This step is check sum process
                 if (strData[i].Equals("00000001FF"))
                 {
-                    string strXORCheckSum = CalculateCheckSum(strData);
+                    string strCheckSumRecord = CalculateCheckSum(strData);
 
-                    tempData = HexStringToByteArray(strXORCheckSum);
+                    tempData = HexStringToByteArray(strCheckSumRecord);
 
                     bResult = WriteToFlash(tempData);
 

@@ -35,7 +35,7 @@ namespace FW_Upgrde_503
             // A second instance finds the name already created and exits with EXIT before loading
             // the DLL.
             if (bCreatedNew == false)
-                System.Environment.Exit((int)ReturnCodes.EXIT);
+                System.Environment.Exit(ReturnCodes.EXIT);
 
             // Must come before any Run; the Update delegates are null until LoadDll binds them.
             Update.getInstance().LoadDll();
@@ -63,7 +63,7 @@ namespace FW_Upgrde_503
         }
         private void Window_Closed(object sender, EventArgs e)
         {
-            System.Environment.Exit((int)ReturnCodes.EXIT);
+            System.Environment.Exit(ReturnCodes.EXIT);
         }
 
         #region//FW

@@ -167,8 +167,8 @@ namespace FW_Upgrde_503
 
             m_handle = LoadLibrary("InterruptTransfer_503.dll");
 
-            IntPtr funcaddr_OpenTool = GetProcAddress(m_handle, "GetHidHandle");
-            m_GetHidHandle = (GetHidHandleDelegate)Marshal.GetDelegateForFunctionPointer(funcaddr_OpenTool, typeof(GetHidHandleDelegate));
+            IntPtr funcaddr_GetHidHandle = GetProcAddress(m_handle, "GetHidHandle");
+            m_GetHidHandle = (GetHidHandleDelegate)Marshal.GetDelegateForFunctionPointer(funcaddr_GetHidHandle, typeof(GetHidHandleDelegate));
 
             IntPtr funcaddr_InterruptTransfer_Write = GetProcAddress(m_handle, "InterruptTransfer_Write");
             m_InterruptTransfer_Write = (InterruptTransferDelegate_Write)Marshal.GetDelegateForFunctionPointer(funcaddr_InterruptTransfer_Write, typeof(InterruptTransferDelegate_Write));
@@ -624,8 +624,7 @@ namespace FW_Upgrde_503
             }
             sr.Close();
 
-            String[] strAnswer = strList.ToArray();
-            return strAnswer;
+            return strList.ToArray();
         }
 
         /*  Update bootloader block.
