@@ -591,8 +591,8 @@ namespace MainPage
                             Reader.Close();
                         }
                         FileStream.Close();
-                        int iddd, oooo;
-                        byte AaAa, BbBb;
+                        int addressLow, addressHigh;
+                        byte countLow, countHigh;
                         switch (DatorBin)
                         {
                             case 0x0:
@@ -604,9 +604,9 @@ namespace MainPage
                                 for (var i = 0x0; ((Iarr1.Count - 0x2) / 0x3) > i; i++) arrBuffe.Add(0x0);
                                 for (var i = 0x0; (Iarr1.Count - 0x2) > i; i += 0x3)
                                 {
-                                    iddd = Convert.ToInt32(Iarr1[0x2 + i]);
-                                    oooo = Convert.ToInt32(Iarr1[0x3 + i]);
-                                    arrBuffe[iddd + oooo * 0x100] = Iarr1[0x4 + i];
+                                    addressLow = Convert.ToInt32(Iarr1[0x2 + i]);
+                                    addressHigh = Convert.ToInt32(Iarr1[0x3 + i]);
+                                    arrBuffe[addressLow + addressHigh * 0x100] = Iarr1[0x4 + i];
                                 }
                                 FileAddress = Path.GetDirectoryName(FileAddress) + "\\" + Path.GetFileNameWithoutExtension(FileAddress);
                                 Fs = new FileStream(FileAddress + ".bin", FileMode.Create);
@@ -622,19 +622,19 @@ namespace MainPage
                                 // The header stores the byte count, low byte first. Convert.ToByte
                                 // throws OverflowException for inputs of 0x10000 bytes or more,
                                 // which is not caught.
-                                AaAa = Convert.ToByte((Iarr1.Count) % 0x100);
-                                BbBb = Convert.ToByte((Iarr1.Count) / 0x100);
-                                arrBuffe.Add(AaAa);
-                                arrBuffe.Add(BbBb);
+                                countLow = Convert.ToByte((Iarr1.Count) % 0x100);
+                                countHigh = Convert.ToByte((Iarr1.Count) / 0x100);
+                                arrBuffe.Add(countLow);
+                                arrBuffe.Add(countHigh);
                                 for (var i = 0x0; Iarr1.Count > i; i++)
                                 {
                                     // Each input byte becomes the record (i low, i high, byte).
                                     // Example: byte 0x0123 is written as 23 01 followed by its
                                     // value.
-                                    iddd = Convert.ToByte(i % 0x100);
-                                    oooo = Convert.ToByte(i / 0x100);
-                                    arrBuffe.Add(iddd);
-                                    arrBuffe.Add(oooo);
+                                    addressLow = Convert.ToByte(i % 0x100);
+                                    addressHigh = Convert.ToByte(i / 0x100);
+                                    arrBuffe.Add(addressLow);
+                                    arrBuffe.Add(addressHigh);
                                     arrBuffe.Add(Iarr1[i]);
                                 }
                                 Fs = new FileStream(Path.GetDirectoryName(FileAddress) + "\\" + Path.GetFileNameWithoutExtension(FileAddress) + ".dat", FileMode.Create);

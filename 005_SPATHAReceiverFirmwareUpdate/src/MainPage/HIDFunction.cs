@@ -73,8 +73,7 @@ namespace MainPage
                 {
                     break;
                 }
-                string DevicePathhh = GetDevicePath(hInfoSet, ref oInterface);
-                str.Add(DevicePathhh);
+                str.Add(GetDevicePath(hInfoSet, ref oInterface));
                 Count = Count + 1;
                 Result = NativeMethods.SetupDiEnumDeviceInterfaces(hInfoSet, 0, ref HID_GUID, (uint)Count, ref oInterface);
                 DevicePath = "";

@@ -30,7 +30,7 @@ namespace SPATHAReceiverFirmwareUpdate
         string DevicePath = "";
         string DevicePath2 = "";
         bool CheckCMDOK = true;
-        int C = 0;
+        int FailCount = 0;
         int appver = 0x20;
         byte[] FWVersion;
         byte[] FWFILE;
@@ -212,15 +212,15 @@ namespace SPATHAReceiverFirmwareUpdate
                 {
                     checksum = Convert.ToByte(255 - checksum + 1);
                 }
-                Buf[3] = Convert.ToByte(checksum);
-                Boolean TT = MainPage.Functions.SetFeature(Buf, DevicePath);
+                Buf[3] = checksum;
+                Boolean sendOk = MainPage.Functions.SetFeature(Buf, DevicePath);
                 // A failed send leaves the index unchanged so the same block is retried on the
-                // next tick. C counts failures over the whole update, not per block, and the tenth
-                // failure ends it.
-                if (TT == false)
+                // next tick. FailCount counts failures over the whole update, not per block, and
+                // the tenth failure ends it.
+                if (sendOk == false)
                 {
-                    C++;
-                    if (C == 10)
+                    FailCount++;
+                    if (FailCount == 10)
                     {
                         UpdateFirmwareTimer.Stop();
                         GetCommandStatus.Stop();

@@ -304,16 +304,16 @@ namespace MainPage
                                 // The count header holds only 16 bits, and so do the record
                                 // addresses. A file of 0x10000 bytes or more makes Convert.ToByte
                                 // overflow on the high byte.
-                                byte num5 = Convert.ToByte((int)(list.Count % 0x100));
-                                byte num6 = Convert.ToByte((int)(list.Count / 0x100));
-                                list2.Add(num5);
-                                list2.Add(num6);
+                                byte countLow = Convert.ToByte(list.Count % 0x100);
+                                byte countHigh = Convert.ToByte(list.Count / 0x100);
+                                list2.Add(countLow);
+                                list2.Add(countHigh);
                                 for (num2 = 0; num2 < list.Count; num2++)
                                 {
-                                    byte num7 = Convert.ToByte((int)(num2 % 0x100));
-                                    byte num8 = Convert.ToByte((int)(num2 / 0x100));
-                                    list2.Add(num7);
-                                    list2.Add(num8);
+                                    byte addressLow = Convert.ToByte(num2 % 0x100);
+                                    byte addressHigh = Convert.ToByte(num2 / 0x100);
+                                    list2.Add(addressLow);
+                                    list2.Add(addressHigh);
                                     list2.Add(list[num2]);
                                 }
                                 output = new FileStream(Path.GetDirectoryName(FileAddress) + @"\" + Path.GetFileNameWithoutExtension(FileAddress) + ".dat", FileMode.Create);

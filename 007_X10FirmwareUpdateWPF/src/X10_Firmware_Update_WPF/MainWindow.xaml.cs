@@ -191,8 +191,8 @@ namespace X10_Firmware_Update_WPF
                 if (FWVersion[4] < appver && FWVersion[1] == 0xb0)
                 {
                     //ststus
-                    byte[] clear1 = new byte[5] { 0x00, 0xDE, 0x86, 0x00, 0x03 };
-                    MainPage.Functions.SetFeature(clear1, Device[0][0]);
+                    byte[] clearStatus = new byte[5] { 0x00, 0xDE, 0x86, 0x00, 0x03 };
+                    MainPage.Functions.SetFeature(clearStatus, Device[0][0]);
                     MainPage.Functions.DelayTime(100);
 
                     //error bit
@@ -339,7 +339,7 @@ namespace X10_Firmware_Update_WPF
                         // sum of 0 stays 0.
                         checkSum = (byte) (255 - checkSum + 1);
                     }
-                    OutputReport[3] = Convert.ToByte(checkSum);
+                    OutputReport[3] = checkSum;
 
                     // Blocks are written to the path in Device[6], while status is read back
                     // from Device[0] after each block.
@@ -392,7 +392,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         checkSum = (byte)(255 - checkSum + 1);
                     }
-                    OutputReport[3] = Convert.ToByte(checkSum);
+                    OutputReport[3] = checkSum;
 
                     if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
@@ -438,7 +438,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         checkSum = (byte)(255 - checkSum + 1);
                     }
-                    OutputReport[3] = Convert.ToByte(checkSum);
+                    OutputReport[3] = checkSum;
 
                     if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
@@ -483,7 +483,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         checkSum = (byte)(255 - checkSum + 1);
                     }
-                    OutputReport[3] = Convert.ToByte(checkSum);
+                    OutputReport[3] = checkSum;
 
                     if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
@@ -528,7 +528,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         checkSum = (byte)(255 - checkSum + 1);
                     }
-                    OutputReport[3] = Convert.ToByte(checkSum);
+                    OutputReport[3] = checkSum;
 
                     if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
@@ -574,7 +574,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         checkSum = (byte)(255 - checkSum + 1);
                     }
-                    OutputReport[3] = Convert.ToByte(checkSum);
+                    OutputReport[3] = checkSum;
 
                     if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
@@ -619,7 +619,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         checkSum = (byte)(255 - checkSum + 1);
                     }
-                    OutputReport[3] = Convert.ToByte(checkSum);
+                    OutputReport[3] = checkSum;
 
                     if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
@@ -664,7 +664,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         checkSum = (byte)(255 - checkSum + 1);
                     }
-                    OutputReport[3] = Convert.ToByte(checkSum);
+                    OutputReport[3] = checkSum;
 
                     if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
@@ -709,7 +709,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         checkSum = (byte)(255 - checkSum + 1);
                     }
-                    OutputReport[3] = Convert.ToByte(checkSum);
+                    OutputReport[3] = checkSum;
 
                     if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
@@ -754,7 +754,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         checkSum = (byte)(255 - checkSum + 1);
                     }
-                    OutputReport[3] = Convert.ToByte(checkSum);
+                    OutputReport[3] = checkSum;
 
                     if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
@@ -799,7 +799,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         checkSum = (byte)(255 - checkSum + 1);
                     }
-                    OutputReport[3] = Convert.ToByte(checkSum);
+                    OutputReport[3] = checkSum;
 
                     if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
@@ -844,7 +844,7 @@ namespace X10_Firmware_Update_WPF
                     {
                         checkSum = (byte)(255 - checkSum + 1);
                     }
-                    OutputReport[3] = Convert.ToByte(checkSum);
+                    OutputReport[3] = checkSum;
 
                     if (MainPage.Functions.SetFeature(OutputReport, Device[6][0]) == false)
                     {
