@@ -220,7 +220,7 @@ namespace GLADIUS
                 // checksum instead.
                 sum = Convert.ToByte(0xff - sum + 1);
             }
-            SendtoMouse[3] = Convert.ToByte(sum);
+            SendtoMouse[3] = sum;
  
             // The 0xC4 0x0B report with 0x01 comes before the data and the one with 0x00 after it.
             // Each step is followed by a 250 ms wait before the next report.
@@ -337,7 +337,7 @@ namespace GLADIUS
                 WriteMacro(0x07, EEPROM.EEPROMAddress.Macro8);
             }
             
-            WritetoMouse[3] = Convert.ToByte(sum);
+            WritetoMouse[3] = sum;
             // Sniper mode is switched on through register 0x0E = 0x80 only when both SQ and SM are
             // neither 0 nor 255. Otherwise only 0x0E is cleared and the values are not sent.
             if (SQ != 0 && SQ != 255 && SM != 0 && SM != 255)

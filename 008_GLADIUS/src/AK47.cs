@@ -748,17 +748,17 @@ namespace GLADIUS
             // The dial spreads 128 steps over the arc left outside R1 to R2, starting at R2. With
             // R2 - R1 of 40, each step is 2.5 degrees. Angles past 360 are wrapped before Cycle1
             // is called, and Cycle2 gets the raw angle.
-            double xxx = ((360 - (R2 - R1)) / 128d);
+            double degreesPerStep = ((360 - (R2 - R1)) / 128d);
 
-            System.Windows.Media.RotateTransform rt = new System.Windows.Media.RotateTransform((Convert.ToInt32(DPIV.Text) / 50) * xxx + R2); 
+            System.Windows.Media.RotateTransform rt = new System.Windows.Media.RotateTransform((Convert.ToInt32(DPIV.Text) / 50) * degreesPerStep + R2); 
             
-            if ((Convert.ToInt32(DPIV.Text) / 50) * xxx + R2>360)
+            if ((Convert.ToInt32(DPIV.Text) / 50) * degreesPerStep + R2>360)
             {
-                Cycle1(DPIC1, (Convert.ToInt32(DPIV.Text) / 50) * xxx + R2 - 360);
+                Cycle1(DPIC1, (Convert.ToInt32(DPIV.Text) / 50) * degreesPerStep + R2 - 360);
             }
             else
             {
-                Cycle2(DPIC1, (Convert.ToInt32(DPIV.Text) / 50) * xxx + R2);
+                Cycle2(DPIC1, (Convert.ToInt32(DPIV.Text) / 50) * degreesPerStep + R2);
             }
         // Both bytes of the pair get the same step count, so 1200 stores 24 in each.
         EEPROM.EEPROMAddress.ProfileData[4] = (byte)(Convert.ToInt32(DPIV.Text) / 50);
@@ -813,16 +813,16 @@ namespace GLADIUS
                 EEPROM.EEPROMAddress.ProfileData[5] = 1;
                 }
 
-                double xxx = ((360 - (R2 - R1)) / 128d);
+                double degreesPerStep = ((360 - (R2 - R1)) / 128d);
 
-                System.Windows.Media.RotateTransform rt = new System.Windows.Media.RotateTransform((EEPROM.EEPROMAddress.ProfileData[4]) * xxx + R2);
-                if ((EEPROM.EEPROMAddress.ProfileData[4]) * xxx + R2 > 360)
+                System.Windows.Media.RotateTransform rt = new System.Windows.Media.RotateTransform((EEPROM.EEPROMAddress.ProfileData[4]) * degreesPerStep + R2);
+                if ((EEPROM.EEPROMAddress.ProfileData[4]) * degreesPerStep + R2 > 360)
                 {
-                    Cycle1(DPIC1, (EEPROM.EEPROMAddress.ProfileData[4]) * xxx + R2 - 360);
+                    Cycle1(DPIC1, (EEPROM.EEPROMAddress.ProfileData[4]) * degreesPerStep + R2 - 360);
                 }
                 else
                 {
-                    Cycle2(DPIC1, (EEPROM.EEPROMAddress.ProfileData[4]) * xxx + R2);
+                    Cycle2(DPIC1, (EEPROM.EEPROMAddress.ProfileData[4]) * degreesPerStep + R2);
                 }
             asd.RenderTransform = rt;
 
@@ -853,21 +853,21 @@ namespace GLADIUS
                 {
                     EEPROM.EEPROMAddress.ProfileData[6] = (byte)(Convert.ToInt32(DPIV1.Text) / 50);
                     EEPROM.EEPROMAddress.ProfileData[7] = (byte)(Convert.ToInt32(DPIV1.Text) / 50);
-                    double xxx = ((360 - (R2 - R1)) / 128d);
+                    double degreesPerStep = ((360 - (R2 - R1)) / 128d);
                 // Step 0, from text below 50, is raised to 1, as for the first level.
                 if (EEPROM.EEPROMAddress.ProfileData[6] == 0)
                 {
                     EEPROM.EEPROMAddress.ProfileData[6] = 1;
                     EEPROM.EEPROMAddress.ProfileData[7] = 1;
                 }
-                System.Windows.Media.RotateTransform rt = new System.Windows.Media.RotateTransform((EEPROM.EEPROMAddress.ProfileData[6]) * xxx + R2);
-                    if ((EEPROM.EEPROMAddress.ProfileData[6]) * xxx + R2 > 360)
+                System.Windows.Media.RotateTransform rt = new System.Windows.Media.RotateTransform((EEPROM.EEPROMAddress.ProfileData[6]) * degreesPerStep + R2);
+                    if ((EEPROM.EEPROMAddress.ProfileData[6]) * degreesPerStep + R2 > 360)
                     {
-                        Cycle1(DPIC2, (EEPROM.EEPROMAddress.ProfileData[6]) * xxx + R2 - 360);
+                        Cycle1(DPIC2, (EEPROM.EEPROMAddress.ProfileData[6]) * degreesPerStep + R2 - 360);
                     }
                     else
                     {
-                        Cycle2(DPIC2, (EEPROM.EEPROMAddress.ProfileData[6]) * xxx + R2);
+                        Cycle2(DPIC2, (EEPROM.EEPROMAddress.ProfileData[6]) * degreesPerStep + R2);
                     }
                     asd1.RenderTransform = rt;
 
@@ -894,16 +894,16 @@ namespace GLADIUS
                 DPIV1.Text = "6400";
             }
             DPIV1.Text = ((Convert.ToInt32(DPIV1.Text) / 50) * 50).ToString();
-            double xxx = ((360 - (R2 - R1)) / 128d);
+            double degreesPerStep = ((360 - (R2 - R1)) / 128d);
 
-            System.Windows.Media.RotateTransform rt = new System.Windows.Media.RotateTransform((Convert.ToInt32(DPIV1.Text) / 50) * xxx + R2);
-            if ((Convert.ToInt32(DPIV1.Text) / 50) * xxx + R2 > 360)
+            System.Windows.Media.RotateTransform rt = new System.Windows.Media.RotateTransform((Convert.ToInt32(DPIV1.Text) / 50) * degreesPerStep + R2);
+            if ((Convert.ToInt32(DPIV1.Text) / 50) * degreesPerStep + R2 > 360)
             {
-                Cycle1(DPIC2, (Convert.ToInt32(DPIV1.Text) / 50) * xxx + R2 - 360);
+                Cycle1(DPIC2, (Convert.ToInt32(DPIV1.Text) / 50) * degreesPerStep + R2 - 360);
             }
             else
             {
-                Cycle2(DPIC2, (Convert.ToInt32(DPIV1.Text) / 50) * xxx + R2);
+                Cycle2(DPIC2, (Convert.ToInt32(DPIV1.Text) / 50) * degreesPerStep + R2);
             }
         EEPROM.EEPROMAddress.ProfileData[6] = (byte)(Convert.ToInt32(DPIV1.Text) / 50);
         EEPROM.EEPROMAddress.ProfileData[7] = (byte)(Convert.ToInt32(DPIV1.Text) / 50);

@@ -467,7 +467,7 @@ namespace GLADIUS
 
             using (BinaryReader read_eeprom = new BinaryReader(filename))
             {
-                byte[] AAA = new byte[filename.Length];
+                byte[] fileBytes = new byte[filename.Length];
 
                 // Only files of exactly 16546 bytes are accepted. Any other size is reported, then
                 // the file is deleted and the list rebuilt.
@@ -484,16 +484,16 @@ namespace GLADIUS
                     return;
                 }
 
-                for (int Length89 = 0; Length89 < filename.Length; Length89++)
+                for (int i = 0; i < filename.Length; i++)
                 {
-                    AAA[Length89] = read_eeprom.ReadByte();
+                    fileBytes[i] = read_eeprom.ReadByte();
                 }
                 read_eeprom.Close();
 
                 // Profile bytes are taken from file offsets 48 to 110, 63 bytes.
-                for (int Length = 0; Length < 63; Length++)
+                for (int i = 0; i < 63; i++)
                 {
-                    EEPROMAddress.ProfileData[Length] = AAA[Length + 48];
+                    EEPROMAddress.ProfileData[i] = fileBytes[i + 48];
                 }
                 if (LabelSet.Page1S)//第三層判斷
                 {

@@ -470,7 +470,7 @@ namespace GLADIUS
                 FileStream fs = new FileStream(ProfileFolder + radio.ToolTip + ".pof", FileMode.Open);
                 using (BinaryReader binReader = new BinaryReader(fs))
                 {
-                    byte[] B = new byte[fs.Length];
+                    byte[] fileBytes = new byte[fs.Length];
                     // A profile file must be exactly 16546 bytes. Any other size is reported and
                     // deleted, and the list is rebuilt.
                     if (fs.Length != 16546)
@@ -487,7 +487,7 @@ namespace GLADIUS
                     }
                     for (int i = 0; i < fs.Length; i++)//將檔案轉為byte放在陣列裡面
                     {
-                        B[i] = binReader.ReadByte();
+                        fileBytes[i] = binReader.ReadByte();
                     }
                     binReader.Close();
                     for (int j = 0; j < 63; j++)
@@ -496,17 +496,17 @@ namespace GLADIUS
                         // and BSH; 48 to 110 hold the 63-byte ProfileData; eight 472-byte macros
                         // start at 158; 16542 holds the packed acceleration byte; 16543 to 16545
                         // hold SQ, SM and SH, ending at the last byte of the file.
-                        EEPROM.EEPROMAddress.ProfileData[j] = B[j + 48];
+                        EEPROM.EEPROMAddress.ProfileData[j] = fileBytes[j + 48];
                     }
-                    EEPROM.EEPROMAddress.Acc = B[16542];
-                    POFtoMAC(B);
+                    EEPROM.EEPROMAddress.Acc = fileBytes[16542];
+                    POFtoMAC(fileBytes);
 
-                    SQ = B[16543];
-                    BSQ = B[0];
-                    SM = B[16544];
-                    BSM = B[1];
-                    SH = B[16545];
-                    BSH = B[2];
+                    SQ = fileBytes[16543];
+                    BSQ = fileBytes[0];
+                    SM = fileBytes[16544];
+                    BSM = fileBytes[1];
+                    SH = fileBytes[16545];
+                    BSH = fileBytes[2];
 
                     //M1~M8
                     for (int i = 0; i < 472; i++)
@@ -514,35 +514,35 @@ namespace GLADIUS
                         // Macros sit back to back from offset 158. Macro8, for example, starts at
                         // 158 + 3304 = 3462 and ends at 3933. Each slot is 472 bytes, the same
                         // size a .mac file must have.
-                        EEPROM.EEPROMAddress.Macro1[i] = B[i + 158];
+                        EEPROM.EEPROMAddress.Macro1[i] = fileBytes[i + 158];
                     }
                     for (int i = 0; i < 472; i++)
                     {
-                        EEPROM.EEPROMAddress.Macro2[i] = B[i + 158 + 472];
+                        EEPROM.EEPROMAddress.Macro2[i] = fileBytes[i + 158 + 472];
                     }
                     for (int i = 0; i < 472; i++)
                     {
-                        EEPROM.EEPROMAddress.Macro3[i] = B[i + 158 + 944];
+                        EEPROM.EEPROMAddress.Macro3[i] = fileBytes[i + 158 + 944];
                     }
                     for (int i = 0; i < 472; i++)
                     {
-                        EEPROM.EEPROMAddress.Macro4[i] = B[i + 158 + 1416];
+                        EEPROM.EEPROMAddress.Macro4[i] = fileBytes[i + 158 + 1416];
                     }
                     for (int i = 0; i < 472; i++)
                     {
-                        EEPROM.EEPROMAddress.Macro5[i] = B[i + 158 + 1888];
+                        EEPROM.EEPROMAddress.Macro5[i] = fileBytes[i + 158 + 1888];
                     }
                     for (int i = 0; i < 472; i++)
                     {
-                        EEPROM.EEPROMAddress.Macro6[i] = B[i + 158 + 2360];
+                        EEPROM.EEPROMAddress.Macro6[i] = fileBytes[i + 158 + 2360];
                     }
                     for (int i = 0; i < 472; i++)
                     {
-                        EEPROM.EEPROMAddress.Macro7[i] = B[i + 158 + 2832];
+                        EEPROM.EEPROMAddress.Macro7[i] = fileBytes[i + 158 + 2832];
                     }
                     for (int i = 0; i < 472; i++)
                     {
-                        EEPROM.EEPROMAddress.Macro8[i] = B[i + 158 + 3304];
+                        EEPROM.EEPROMAddress.Macro8[i] = fileBytes[i + 158 + 3304];
                     }
 
                     // An SQ of zero would divide by zero, so the slider falls back to 1.

@@ -378,7 +378,7 @@ namespace GLADIUS
             Byte[] data = new Byte[0x205];
             data[0x00] = 0x04;
             data[0x02] = MacroNum;
-            Byte XorCode = 0;
+            Byte checksum = 0;
             for (int i = 0x04; 4 + MacroData.Length > i; i++)
             {
                 data[i] = MacroData[i - 4];
@@ -387,15 +387,15 @@ namespace GLADIUS
             // payload sum of 0x37 gives 0xc9, since 0x37 + 0xc9 = 0x100.
             for (int i = 4; i < 0x205; i++)
             {
-                XorCode += data[i];
+                checksum += data[i];
             }
             // For a zero sum, 0xff - 0 + 1 would be 256, which Convert.ToByte rejects with
             // OverflowException, so a zero sum keeps checksum 0.
-            if (Convert.ToInt16(XorCode) != 0)
+            if (checksum != 0)
             {
-                XorCode = Convert.ToByte(0xff - XorCode + 0x1);
+                checksum = Convert.ToByte(0xff - checksum + 0x1);
             }
-            data[0x03] = Convert.ToByte(XorCode);
+            data[0x03] = checksum;
 
             // The macro write is bracketed by 0xc4 0x0b with flag 1 before and flag 0 after. The
             // delays of 250, 1000 and 500 ms give the device time between steps.
@@ -449,16 +449,16 @@ namespace GLADIUS
             data[0x00] = 0x05;
             data[0x01] = 0x1a;
             data[0x02] = 0x00;
-            Byte XorCode = 0;
+            Byte checksum = 0;
             for (int i = 4; i < 63; i++)
             {
-                XorCode += data[i];
+                checksum += data[i];
             }
-            if (Convert.ToInt16(XorCode) != 0)
+            if (checksum != 0)
             {
-                XorCode = Convert.ToByte(0xff - XorCode + 0x1);
+                checksum = Convert.ToByte(0xff - checksum + 0x1);
             }
-            data[0x03] = Convert.ToByte(XorCode);
+            data[0x03] = checksum;
             Functions.DelayTime(300);
             Functions.HIDSetFeature(data, Define.HIDDevice, Define.MouseDevice, 9, 0x0c, 0);
             Functions.DelayTime(300);

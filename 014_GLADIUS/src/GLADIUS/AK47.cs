@@ -99,8 +99,8 @@ namespace GLADIUS
             Pagechange = true;
             if (MainPage.LabelSet.Page2S == false)
             {
-                string a_d;
-                string a_p;
+                string accelerationDigit;
+                string decelerationDigit;
                 try{
                     if (Convert.ToString(EEPROM.EEPROMAddress.Acc, 16).Length < 2) //因為Format func: x2 = HEX兩位，沒數字補0，所以如果只讀到一格，加速度就是[0-15]
                     {
@@ -115,10 +115,10 @@ namespace GLADIUS
                         // acceleration step and the high digit (index 0) is the deceleration step.
                         // For example, Acc = 0x3A gives "3a", so acceleration is 10 and
                         // deceleration is 3.
-                        a_d = Convert.ToString(EEPROM.EEPROMAddress.Acc, 16).Substring(1, 1);
-                        a_p = Convert.ToString(EEPROM.EEPROMAddress.Acc, 16).Substring(0, 1);
-                        Accelerationslider.Value = (double)Convert.ToInt16(a_d, 16);
-                        Decelerationslider.Value = (double)Convert.ToInt16(a_p, 16);
+                        accelerationDigit = Convert.ToString(EEPROM.EEPROMAddress.Acc, 16).Substring(1, 1);
+                        decelerationDigit = Convert.ToString(EEPROM.EEPROMAddress.Acc, 16).Substring(0, 1);
+                        Accelerationslider.Value = (double)Convert.ToInt16(accelerationDigit, 16);
+                        Decelerationslider.Value = (double)Convert.ToInt16(decelerationDigit, 16);
                     }
                 }
                 catch (System.SystemException)
@@ -172,12 +172,12 @@ namespace GLADIUS
                 }
 
                 //角度的轉換
-                int AAA = EEPROM.EEPROMAddress.ProfileData[1] - 128;
+                int angleStep = EEPROM.EEPROMAddress.ProfileData[1] - 128;
 
-                // AAA is ProfileData[1] minus 128, so stored bytes 129 to 138 select angle steps 1
+                // angleStep is ProfileData[1] minus 128, so stored bytes 129 to 138 select angle steps 1
                 // to 10; for example, 133 gives 5. Any other byte, including 128 itself, falls
                 // back to step 1.
-                switch (AAA)
+                switch (angleStep)
                 {
                     case 1:
                         Angelslider.Value = 1;

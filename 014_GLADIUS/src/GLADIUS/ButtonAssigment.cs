@@ -937,23 +937,23 @@ public partial class ButtonAssigment
 	/// non-modifier key and clears KName. Flags are not cleared on release.
 	/// </summary>
 	private bool checkmodifykey() {
-		bool bbb =false;
+		bool isModifier =false;
 		if (KeyData.Action == MainPage.Language.S75) {
 			if (KeyData.Button == MainPage.Language.BE0[0] || KeyData.Button == MainPage.Language.BE4[0]) {
 				ctrl = true;
-				bbb = true;
+				isModifier = true;
 			}
 			if (KeyData.Button == MainPage.Language.BE1[0] || KeyData.Button == MainPage.Language.BE5[0]) {
 				shift = true;
-				bbb = true;
+				isModifier = true;
 			}
 			if (KeyData.Button == MainPage.Language.BE2[0] || KeyData.Button == MainPage.Language.BE6[0]) {
 				alt = true;
-				bbb = true;
+				isModifier = true;
 			}
 			if (KeyData.Button == MainPage.Language.BE3[0] || KeyData.Button == MainPage.Language.BE7[0]) {
 				win = true;
-				bbb = true;
+				isModifier = true;
 			}
 			KeyboardL.Content = "";
 			KName = "";
@@ -983,19 +983,19 @@ public partial class ButtonAssigment
 			}
 		} else {
 		if (KeyData.Button == MainPage.Language.BE0[0] || KeyData.Button == MainPage.Language.BE4[0]) {
-			bbb = true;
+			isModifier = true;
 		}
 		if (KeyData.Button == MainPage.Language.BE1[0] || KeyData.Button == MainPage.Language.BE5[0]) {
-			bbb = true;
+			isModifier = true;
 		}
 		if (KeyData.Button == MainPage.Language.BE2[0] || KeyData.Button == MainPage.Language.BE6[0]) {
-			bbb = true;
+			isModifier = true;
 		}
 		if (KeyData.Button == MainPage.Language.BE3[0] || KeyData.Button == MainPage.Language.BE7[0]) {
-			bbb = true;
+			isModifier = true;
 		}
 		}
-		return bbb;
+		return isModifier;
 	}
 	/// <summary>
 	/// WM_INPUT arrives here after Type_SelectionChanged registers raw input for the keyboard type.
