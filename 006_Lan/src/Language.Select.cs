@@ -3150,7 +3150,6 @@ namespace Lan
                     ASLink = "http://vendor.example/";
                     FBLink = "https://www.facebook.com/examplevendorturkiye/?fref=ts";
                     break;
-                case 1066:
                 default:
                     FontName = "Arial  Regular";
                     Text268 = "Top";
