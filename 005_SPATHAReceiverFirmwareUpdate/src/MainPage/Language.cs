@@ -192,7 +192,7 @@ namespace MainPage
             // an older version wrote with a leading double quote still reads back: every quote
             // becomes a space, and Convert.ToInt32 skips the surrounding white space.
             // A value that exists but is empty is treated like a missing one and is replaced with
-            // the system ID.
+            // the system ID, and one that is not a number leaves the system ID in use.
             try
             {
                 // On a first run the system ID is stored and Lan keeps it. On later runs the
@@ -209,6 +209,7 @@ namespace MainPage
             catch (ArgumentNullException anne) { }
             catch (ObjectDisposedException ode) { }
             catch (System.IO.IOException ioe) { }
+            catch (FormatException fe) { }
             LanguageSelect(Lan);
         }
 
