@@ -74,15 +74,12 @@ namespace GladiusII
 
         public void ShowAnimation(string strContent)
         {
-            ThreadPool.QueueUserWorkItem(delegate(object o)
-                                             {
-                                                 this.Dispatcher.BeginInvoke(
-                                                 new Action(() =>
-                                                                {
-                                                                    this.TbContent.Text = strContent;
-                                                                    this.CvMain.Visibility = Visibility.Visible;
-                                                                }));
-                                             });
+            this.Dispatcher.BeginInvoke(
+            new Action(() =>
+                           {
+                               this.TbContent.Text = strContent;
+                               this.CvMain.Visibility = Visibility.Visible;
+                           }));
 
             this.m_timer.Start();
         }
@@ -91,18 +88,15 @@ namespace GladiusII
         {
             this.m_count = 0;
             this.m_timer.Stop();
-            ThreadPool.QueueUserWorkItem(delegate(object o)
+            this.Dispatcher.BeginInvoke(new Action(() =>
             {
-                this.Dispatcher.BeginInvoke(new Action(() =>
-                {
-                    this.CvMain.Visibility = Visibility.Hidden;
+                this.CvMain.Visibility = Visibility.Hidden;
 
-                    for (int i=0; i<8; i++)
-                    {
-                        (this.loadAnimation[i]).Visibility = Visibility.Hidden;
-                    }
-                }));
-            });
+                for (int i=0; i<8; i++)
+                {
+                    (this.loadAnimation[i]).Visibility = Visibility.Hidden;
+                }
+            }));
         }
     }
 }
