@@ -1321,7 +1321,7 @@ namespace MainPage
                     }
                     if (Convert.ToInt16(Code2) == 0)
                     {
-                        return Language.BE71;
+                        return Language.BE7;
                     }
                     if (Convert.ToInt16(Code2) == 1)
                     {
