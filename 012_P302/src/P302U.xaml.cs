@@ -22,6 +22,9 @@ namespace P302
     /// </summary>
     public partial class P302U : UserControl
     {
+        // Frees each GDI bitmap once the colour triangle has its WPF copy.
+        [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         /// <summary>
         /// 製作G專案中的ProfileData陣列(EEPROM存檔時會與之做比較)
         /// </summary>
@@ -244,9 +247,11 @@ namespace P302
             ImageBrush BGR = new ImageBrush();
             // The GDI bitmap becomes a WPF image for the triangle brush; the same conversion
             // follows every redraw.
-            BGR.ImageSource = (ImageSource)System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(ColorBitmap1.GetHbitmap(),
+            IntPtr hBitmap = ColorBitmap1.GetHbitmap();
+            BGR.ImageSource = (ImageSource)System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap,
                 IntPtr.Zero, System.Windows.Int32Rect.Empty,
                 System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            DeleteObject(hBitmap);
             ColorSel.Fill = BGR;
             BGR = null;
             RT.Text = R.ToString();
@@ -1511,9 +1516,11 @@ namespace P302
             }
 
             ImageBrush BGR = new ImageBrush();
-            BGR.ImageSource = (ImageSource)System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(ColorBitmap1.GetHbitmap(),
+            IntPtr hBitmap = ColorBitmap1.GetHbitmap();
+            BGR.ImageSource = (ImageSource)System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap,
                 IntPtr.Zero, System.Windows.Int32Rect.Empty,
                 System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            DeleteObject(hBitmap);
             ColorSel.Fill = BGR;
             BGR = null;
             #endregion
@@ -1560,9 +1567,11 @@ namespace P302
                 }
 
                 ImageBrush BGR = new ImageBrush();
-                BGR.ImageSource = (ImageSource)System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(ColorBitmap1.GetHbitmap(),
+                IntPtr hBitmap = ColorBitmap1.GetHbitmap();
+                BGR.ImageSource = (ImageSource)System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap,
                     IntPtr.Zero, System.Windows.Int32Rect.Empty,
                     System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                DeleteObject(hBitmap);
                 ColorSel.Fill = BGR;
                 BGR = null;
                 #endregion
@@ -2775,9 +2784,11 @@ namespace P302
             }
 
             ImageBrush BGR = new ImageBrush();
-            BGR.ImageSource = (ImageSource)System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(ColorBitmap1.GetHbitmap(),
+            IntPtr hBitmap = ColorBitmap1.GetHbitmap();
+            BGR.ImageSource = (ImageSource)System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(hBitmap,
                 IntPtr.Zero, System.Windows.Int32Rect.Empty,
                 System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            DeleteObject(hBitmap);
             ColorSel.Fill = BGR;
             BGR = null;
             #endregion
