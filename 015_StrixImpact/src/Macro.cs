@@ -4,8 +4,8 @@
  * reads the matching .GMAC file from a fixed folder under the user's Documents, splits it into
  * lines and reads the repeat count from the last line. MacroThread then walks the other lines in
  * order, handing each to SendVirtualKey and sleeping where a line asks for a delay. The lines, the
- * repeat count and the running thread are instance fields shared between the caller and that
- * thread.
+ * repeat count and the running thread are instance fields; each thread keeps the lines and repeat
+ * count that were there when it started.
  */
 using System;
 using System.Linq;
@@ -205,6 +205,10 @@ namespace StrixImpact
         private void MacroThread(object obj)
         {
             int nButtonIndex = (int)obj;
+            // The thread plays the lines and repeat count it started with, whatever a later
+            // ExecuteMacro puts in the fields.
+            String[] strMacroData = m_strMacroData;
+            int iMacroType = m_iMacroType;
 
             int nCnt = 0;
 
@@ -213,30 +217,30 @@ namespace StrixImpact
                     // A positive repeat count ends the thread once nCnt passes have run: type 3
                     // plays passes 0, 1 and 2. With 0 this check never applies and the loop runs
                     // until m_bStop is set.
-                    if (m_iMacroType > 0)
+                    if (iMacroType > 0)
                     {
-                        if (m_iMacroType == nCnt)
+                        if (iMacroType == nCnt)
                         {
                             return;
                         }
                     }
 
                     // The last entry is the repeat count, not a step, so it is excluded.
-                    for (int i = 0; i < (m_strMacroData.Length - 1); i++)
+                    for (int i = 0; i < (strMacroData.Length - 1); i++)
                     {
                             if (m_bStop) return;
                             // Trim strips the spaces left where ExecuteMacro replaced carriage
-                            // returns; the trimmed text is written back into the shared array.
-                            m_strMacroData[i] = m_strMacroData[i].Trim();
-                            SendVirtualKey(m_strMacroData[i]);
+                            // returns; the trimmed text is written back into the thread's array.
+                            strMacroData[i] = strMacroData[i].Trim();
+                            SendVirtualKey(strMacroData[i]);
 
                             // Delay lines also went through SendVirtualKey, which sends nothing
                             // for them because they contain neither Press nor Release. Here the
                             // number after the first comma is the sleep in milliseconds.
-                            if (m_strMacroData[i].IndexOf("Delay", 0) > -1)
+                            if (strMacroData[i].IndexOf("Delay", 0) > -1)
                             {
-                                int nPos = m_strMacroData[i].IndexOf(',', 0);
-                                int nDelay = Convert.ToInt32(m_strMacroData[i].Substring(nPos + 1, m_strMacroData[i].Length - nPos - 1));
+                                int nPos = strMacroData[i].IndexOf(',', 0);
+                                int nDelay = Convert.ToInt32(strMacroData[i].Substring(nPos + 1, strMacroData[i].Length - nPos - 1));
                                 Thread.Sleep(nDelay);
                             }
 
@@ -301,6 +305,8 @@ namespace StrixImpact
                 // the newest thread.
                 m_bStop = false;
                 m_tdMacro = new Thread(new ParameterizedThreadStart(MacroThread));
+                // A background thread ends with the application, even in an endless macro.
+                m_tdMacro.IsBackground = true;
                 m_tdMacro.Start(index);
             }
         }
