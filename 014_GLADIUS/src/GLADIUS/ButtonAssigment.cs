@@ -410,16 +410,19 @@ public partial class ButtonAssigment
 				MainPage.LabelSet.BackGround(Type, new Uri("pack://application:,,,/Resources/mouse_n.png", UriKind.Absolute));
 				Function.Visibility = Visibility.Visible;
 				Function.IsEnabled = true;			
+				XX = Function;
 				break;
 				case 1:
 				MainPage.LabelSet.BackGround(Type, new Uri("pack://application:,,,/Resources/windows_n.png", UriKind.Absolute));
 				Function_1.Visibility = Visibility.Visible;
 				Function_1.IsEnabled = true;	
+				XX = Function_1;
 				break;
 				case 2:
 				MainPage.LabelSet.BackGround(Type, new Uri("pack://application:,,,/Resources/media_n.png", UriKind.Absolute));
 				Function_2.Visibility = Visibility.Visible;
 				Function_2.IsEnabled = true;	
+				XX = Function_2;
 				break;
 				case 3:
 				MainPage.LabelSet.BackGround(Type, new Uri("pack://application:,,,/Resources/macros_n.png", UriKind.Absolute));
@@ -428,6 +431,7 @@ public partial class ButtonAssigment
 				ListMacro();
 				Function_3.Visibility = Visibility.Visible;
 				Function_3.IsEnabled = true;
+				XX = Function_3;
 				break;
 				case 4:
 				MainPage.LabelSet.BackGround(Type, new Uri("pack://application:,,,/OBSALIX;component/Resources/keyboard_n.png", UriKind.Absolute));
@@ -591,8 +595,9 @@ public partial class ButtonAssigment
 	/// </summary>
 	private void FunctionS()
 	{
-		// XX holds the sender of the last Function_SelectionChanged. SelectedValue is the
-		// ComboBoxItem itself because no SelectedValuePath is set.
+		// XX holds the list shown for the type, or the sender of a later
+		// Function_SelectionChanged. SelectedValue is the ComboBoxItem itself because no
+		// SelectedValuePath is set.
 		ComboBox CoX = (ComboBox)XX;
 		ComboBoxItem CoI = (ComboBoxItem)CoX.SelectedValue;
 		switch (Type.SelectedIndex) {
@@ -831,7 +836,7 @@ public partial class ButtonAssigment
 					// previous contents and CheckLeftButton is skipped.
 					Cmd[0] = 6;
 					SaveKey(Cmd);
-					FileStream Fs = new FileStream(MacroFolder+CoI.Content+".mac", FileMode.Open);
+					FileStream Fs = new FileStream(MacroFolder+CoI.ToolTip+".mac", FileMode.Open);
 					byte[] ba = new byte[Fs.Length];
 					BinaryReader br = new BinaryReader(Fs);
 					try {
