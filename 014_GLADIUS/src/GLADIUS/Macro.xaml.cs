@@ -468,6 +468,13 @@ namespace GLADIUS
 					label5 = null;
 					label6 = null;
 				}
+				else
+				{
+					// Codes 0, 2 and 3 start no step: like unnamed key codes they are dropped, and
+					// they are not counted as a step.
+					AData.RemoveAt(0);
+					continue;
+				}
 				// num2 counts the steps already placed. A connector goes before a step only after
 				// the first step exists.
 				if (keyData[0] != "")
@@ -1017,11 +1024,19 @@ namespace GLADIUS
 		}
 
 		/// <summary>
-		/// Saves MacroData, not the labels, into the checked file. If nothing is checked, a new
-		/// file is created and checked first.
+		/// Saves MacroData, not the labels, into the checked file, after committing an edit still
+		/// open in the edit box. If nothing is checked, a new file is created and checked first.
+		/// MacroData over the 472-byte data area is not saved; the MacroFull message is shown.
 		/// </summary>
 		private void MSave_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
 		{
+			this.MacroEdit_LostKeyboardFocus(null, null);
+			if (this.MacroData.Count > 472)
+			{
+				MainPage.Language.MessageText = MainPage.Language.MacroFull;
+				this.openpop();
+				return;
+			}
 			if (this.MacroReCommand != null)
 			{
 				this.MacroList.Children.Remove(this.MacroReCommand);
