@@ -74,12 +74,11 @@ namespace GladiusII
 
         public void ShowAnimation(string strContent)
         {
-            this.Dispatcher.BeginInvoke(
-            new Action(() =>
-                           {
-                               this.TbContent.Text = strContent;
-                               this.CvMain.Visibility = Visibility.Visible;
-                           }));
+            this.Dispatcher.BeginInvoke(new Action(() =>
+            {
+                this.TbContent.Text = strContent;
+                this.CvMain.Visibility = Visibility.Visible;
+            }));
 
             this.m_timer.Start();
         }
